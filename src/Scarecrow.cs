@@ -1,0 +1,67 @@
+using System.Collections;
+using UnityEngine;
+
+public class Scarecrow : MonoBehaviour {
+
+    public Transform TargetTs;
+    public float timer = 1f;
+    public int GrivatyScal = 50;
+    Vector2 Speed;
+    Vector2 Grivaty;
+    bool drop;
+    private void Start() {
+
+
+
+        // Launch velocity chosen so the arc lands on TargetTs after timer seconds: the horizontal
+        // part covers dx, and the vertical part subtracts 0.5*g*t so the added upward pull still
+        // ends on dy. With timer 1 and GrivatyScal 50, vy is dy - 25.
+        Speed = new Vector2((TargetTs.position.x - transform.position.x) / timer,
+           (TargetTs.position.y - transform.position.y) / timer - 0.5f * GrivatyScal * timer);
+
+    }
+
+    IEnumerator ScareCrowMove() {
+
+        yield return new WaitForSeconds(1);
+        App.MgrAudio.Play("blink-appear-ding");
+        Grivaty = Vector2.zero;
+        float SumlateTiume = 0;
+        while (true) {
+            SumlateTiume += Time.fixedDeltaTime;
+            // The pull grows with elapsed time and is added as an extra translation each step, so
+            // the flight curves upward as it goes.
+            Grivaty.y = GrivatyScal * SumlateTiume;
+            transform.Translate(Speed * Time.fixedDeltaTime);
+
+            // The fly-away sound plays once, at half the flight time; drop keeps it from
+            // repeating.
+            if (SumlateTiume >= 0.5f * timer && !drop) {
+                drop = true;
+                App.MgrAudio.Play("whoosh_fly_away");
+            }
+            transform.Translate(Grivaty * Time.fixedDeltaTime);
+
+            if (SumlateTiume >= timer) {
+                break;
+            }
+            yield return new WaitForFixedUpdate();
+        }
+        Destroy(gameObject);
+        yield break;
+
+    }
+
+    /// <summary>
+    /// Each time the renderer comes into view a new flight coroutine starts and the driver plays
+    /// the scared reaction.
+    /// </summary>
+    private void OnBecameVisible() {
+        StartCoroutine(ScareCrowMove());
+        DriverAnimation._instance.BeScare();
+    }
+
+
+
+
+}
