@@ -42,6 +42,8 @@ public enum CarState
     Jump,
     GrowSeed,
     LeftBorderState,
+    Accelerate,
+    NoDrafCar,
 }
 
 public enum ExPlaneState
@@ -98,18 +100,6 @@ public enum ResourceRoot
     AnimationRoot,
     TextureRoot,
     AudioRoot,
-}
-
-public enum SeedPsTyep
-{
-    Corn,
-    Wheat,
-    Soybean,
-    Carrot,
-    Chili,
-    Cotton,
-    Sunflower,
-    Saccharum,
 }
 
 public enum TargertType

@@ -63,10 +63,9 @@ public class YellowGetSeed : MonoBehaviour
     /// <summary>
     /// Emission intervals in seconds, used as WaitForSeconds delays and grown each pass so
     /// particles thin out. Corn, Carrot and Saccharum use index 0; Wheat and Sunflower use 1;
-    /// Soybean, Chili and Cotton use 2. Index 2 is past the end of this two-element array, so this
-    /// field must be resized in the inspector or OldSeed triggers will throw.
+    /// Soybean, Chili and Cotton use 2.
     /// </summary>
-    public float[] timer = new float[] { 0.2f, 0.1f };
+    public float[] timer = new float[] { 0.2f, 0.1f, 0.2f };
 
     /// <summary>
     /// Keyed by GameObject.name, which for an instantiated prefab is the prefab name plus

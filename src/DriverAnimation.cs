@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// The driver on the tractor, reacting to what happens.
+/// </summary>
+public class DriverAnimation : MonoBehaviour {
+    public static DriverAnimation _instance;
+
+    Animator _am;
+
+    void Awake() {
+        _instance = this;
+        _am = GetComponent<Animator>();
+    }
+
+    public void BeHappy() {
+        if (_am != null) {
+            _am.Play("Happy");
+        }
+    }
+
+    public void BeScare() {
+        if (_am != null) {
+            _am.Play("Scare");
+        }
+    }
+}

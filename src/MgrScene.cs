@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the scene managers.
+/// </summary>
+public class MgrScene : MonoBehaviour {
+}

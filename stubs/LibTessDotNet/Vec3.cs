@@ -1,0 +1,6 @@
+// LibTessDotNet stand-in: declaration only. src/LibTessDotNet/LibTessTypes.cs names it; nothing calls it.
+namespace LibTessDotNet {
+    public struct Vec3 {
+        public float X, Y, Z;
+    }
+}

@@ -1,0 +1,11 @@
+// NGUI stand-in: tweens the local position from `from` to `to`.
+using UnityEngine;
+
+public class TweenPosition : UITweener {
+    public Vector3 from;
+    public Vector3 to;
+
+    protected override void Sample(float factor) {
+        transform.localPosition = Vector3.Lerp(from, to, factor);
+    }
+}

@@ -1,0 +1,4 @@
+// Unity stand-in: Mesh, declaration only (src/Spine's mesh generator interfaces name it; nothing calls it).
+namespace UnityEngine {
+    public class Mesh : Object { }
+}

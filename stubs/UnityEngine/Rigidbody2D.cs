@@ -1,0 +1,64 @@
+// Engine stand-in: UnityEngine.Rigidbody2D, a plain body: velocity, forces, torque and drag, no gravity or collision response.
+using System;
+
+namespace UnityEngine {
+    /// <summary>
+    /// Moves its object by its velocity each fixed step; forces and torque change the velocities by
+    /// mass and inertia, drag damps them. A kinematic body is moved only by its parent.
+    /// </summary>
+    public class Rigidbody2D : Component {
+        [NonSerialized] public Vector2 velocity;
+        /// <summary>Degrees per second.</summary>
+        [NonSerialized] public float angularVelocity;
+        public float mass = 1f;
+        public float drag;
+        public float angularDrag = 0.05f;
+        /// <summary>Kept as a value: there is no gravity.</summary>
+        public float gravityScale = 1f;
+        public bool isKinematic;
+        public bool fixedAngle;
+        Vector2 force;
+        float torque;
+
+        /// <summary>From the colliders of the object: a disc for a circle, a plate for a box.</summary>
+        float inertia {
+            get {
+                float i = 0f;
+                Vector3 s = transform.lossyScale;
+                foreach (Collider2D c in GetComponents<Collider2D>()) {
+                    if (c is CircleCollider2D circle) {
+                        float r = circle.radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
+                        i += mass * r * r / 2f;
+                    } else if (c is BoxCollider2D box) {
+                        float w = box.size.x * s.x, h = box.size.y * s.y;
+                        i += mass * (w * w + h * h) / 12f;
+                    }
+                }
+                return i > 0f ? i : mass;
+            }
+        }
+
+        public void AddForce(Vector2 force) { this.force += force; }
+
+        public void AddTorque(float torque) { this.torque += torque; }
+
+        internal static void StepAll(float dt) {
+            foreach (GameObject go in Host.objects.ToArray())
+                if (go.IsLive) foreach (Rigidbody2D body in go.GetComponents<Rigidbody2D>()) body.Step(dt);
+        }
+
+        void Step(float dt) {
+            if (!isKinematic) {
+                velocity += force * (dt / mass);
+                angularVelocity += torque / inertia * dt * Mathf.Rad2Deg;
+                velocity *= 1f / (1f + dt * drag);
+                angularVelocity *= 1f / (1f + dt * angularDrag);
+                if (fixedAngle) angularVelocity = 0f;
+                transform.position += (Vector3)(velocity * dt);
+                if (angularVelocity != 0f) transform.rotation = Quaternion.Euler(0f, 0f, angularVelocity * dt) * transform.rotation;
+            }
+            force = Vector2.zero;
+            torque = 0f;
+        }
+    }
+}
