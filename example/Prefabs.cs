@@ -35,6 +35,7 @@ public static class Prefabs {
         return names;
     }
 
+    /// <summary>Registers them all; GameHost.Start calls it after Host.Reset.</summary>
     public static void Register() {
         Car("RedCar");
         Car("YellowCar");
@@ -43,9 +44,11 @@ public static class Prefabs {
         foreach (string name in SoilNames) {
             Build.Add<SoilDestory>(Sprite(name));
         }
-        foreach (string name in LandNames) Sprite(name);
-        foreach (string name in PesticideLandNames) Sprite(name);
-        foreach (string name in HarvestLandNames) Sprite(name);
+        foreach (string[] lands in new[] { LandNames, PesticideLandNames, HarvestLandNames }) {
+            foreach (string name in lands) {
+                Sprite(name);
+            }
+        }
         foreach (string name in VictoryNames) {
             Build.Add<Animator>(Sprite(name));
         }
@@ -72,7 +75,9 @@ public static class Prefabs {
             tp.to = new Vector3(0, 1.5f, 0);
             tp.duration = 0.7f;
             tp.enabled = false;
-            Build.Add<GetCorn>(pickup).CornPs = ps;
+            GetCorn corn = Build.Add<GetCorn>(pickup);
+            corn.CornPs = ps;
+            tp.onFinished.Add(new EventDelegate(corn, "CornDrop"));
         }
         GameObject crow = Sprite(ScareCrowName);
         Build.Add<Scarecrow>(crow).TargetTs = Build.Go("Target", crow.transform, 3, 5).transform;
@@ -168,6 +173,12 @@ public static class Prefabs {
         spawner.AnRender = tool.GetComponent<SpriteRenderer>();
         string colour = name == "犁工具1" ? "Red" : name == "犁工具2" ? "Purple" : name == "犁工具3" ? "Blue" : name == "犁工具4" ? "Green" : "Orange";
         BlueSoliSpwan blue = spawner as BlueSoliSpwan;
+        if (blue != null || spawner is GreenSoilSpwan) {
+            // The first soil piece is laid by an event at the end of the "Lidi" clip.
+            AnimationClip lidi = new AnimationClip { name = "Lidi" };
+            lidi.events = new[] { new AnimationEvent { functionName = blue != null ? "AnimationSpwan" : "AnimationStarSpwan", time = 0.3f } };
+            am.runtimeAnimatorController = new RuntimeAnimatorController { animationClips = new[] { lidi } };
+        }
         if (blue != null) {
             blue.Normal = "BlueSoil";
             blue.End = "BlueSoilEnd";

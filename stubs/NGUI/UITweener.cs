@@ -1,5 +1,6 @@
 // NGUI stand-in (outside code, not on NuGet): a small working tween base. While enabled it moves its factor
 // from 0 to 1 (or back) over `duration` seconds each frame and samples the subclass's value at it.
+using System.Collections.Generic;
 using UnityEngine;
 
 public abstract class UITweener : MonoBehaviour {
@@ -11,6 +12,11 @@ public abstract class UITweener : MonoBehaviour {
     public Style style = Style.Once;
 
     public float duration = 1f;
+
+    /// <summary>
+    /// Called when a Once tween reaches its end.
+    /// </summary>
+    public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     float mFactor;
     float mDirection = 1f;
@@ -47,6 +53,9 @@ public abstract class UITweener : MonoBehaviour {
             mFactor = Mathf.Clamp01(mFactor);
             Sample(mFactor);
             enabled = false;
+            foreach (EventDelegate d in onFinished) {
+                d.Execute();
+            }
             return;
         }
         Sample(mFactor);

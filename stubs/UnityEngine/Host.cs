@@ -31,7 +31,7 @@ namespace UnityEngine {
 
         /// <summary>
         /// One frame of 0.02 s: Start, FixedUpdate, physics, WaitForFixedUpdate, Update, coroutines,
-        /// Invokes, LateUpdate, visibility, destroys, then a pending scene load.
+        /// Invokes, animation events, LateUpdate, visibility, destroys, then a pending scene load.
         /// </summary>
         public static void Frame() {
             inFrame = true;
@@ -52,6 +52,7 @@ namespace UnityEngine {
                     if (Time.time < i.time - 1e-4f || !invokes.Remove(i)) continue;
                     if (!i.target.destroyed) Call(i.target, i.method);
                 }
+                Animator.FireEvents();
                 Each("LateUpdate");
                 Renderer.CheckVisibility();
                 var due = destroys.FindAll(d => Time.time >= d.time - 1e-4f);

@@ -116,7 +116,7 @@ namespace UnityEngine {
 
         static IEnumerable<FieldInfo> SerializedFields(Type type) {
             const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-            for (Type t = type; t != typeof(Object); t = t.BaseType) {
+            for (Type t = type; t != typeof(Object) && t != typeof(object); t = t.BaseType) {
                 foreach (FieldInfo f in t.GetFields(flags)) {
                     if (!f.IsPublic && !f.IsDefined(typeof(SerializeField), false)) continue;
                     if (!f.IsDefined(typeof(NonSerializedAttribute), false) && Serializable(f.FieldType)) yield return f;
@@ -148,6 +148,11 @@ namespace UnityEngine {
             if (v is IList list && v.GetType().IsGenericType) {
                 var copy = (IList)Activator.CreateInstance(v.GetType());
                 foreach (object e in list) copy.Add(Remap(e, map));
+                return copy;
+            }
+            if (v != null && v.GetType().IsClass && !(v is string) && v.GetType().IsDefined(typeof(SerializableAttribute), false)) {
+                object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null);
+                foreach (FieldInfo f in SerializedFields(v.GetType())) f.SetValue(copy, Remap(f.GetValue(v), map));
                 return copy;
             }
             return v;

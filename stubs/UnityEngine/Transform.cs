@@ -38,7 +38,7 @@ namespace UnityEngine {
         public Transform parent {
             get { return parentT; }
             set {
-                Transform p = value == null ? null : value;
+                Transform p = value == null ? null : value; // a destroyed parent counts as none
                 if (p == parentT) return;
                 Vector3 pos = position, scale = lossyScale;
                 Quaternion rot = rotation;
