@@ -100,15 +100,14 @@ public static class Prefabs {
         car.tag = "Car";
         Build.Add<SpriteRenderer>(car);
         Rigidbody2D body = Build.Add<Rigidbody2D>(car);
+        // Stands for the ground's friction, so a released tractor slows down.
+        body.drag = 1;
         Build.Add<BoxCollider2D>(car);
         Build.Go("CameraTarget", car.transform, 2, 1);
         Build.Go("ToolsBag", car.transform, 0.5f, 0.8f);
         Build.Go("FrontWheel", car.transform, 0.8f, -0.5f);
         Transform backWheel = Build.Go("BackWheel", car.transform, -0.8f, -0.5f).transform;
-        GameObject driver = Build.Go("Driver", car.transform, 0, 1);
-        Build.Add<SpriteRenderer>(driver);
-        Build.Add<Animator>(driver);
-        Build.Add<DriverAnimation>(driver);
+        Driver(car);
 
         GameObject[] fires = new GameObject[2];
         for (int i = 0; i < fires.Length; i++) {
@@ -289,6 +288,15 @@ public static class Prefabs {
         Build.Go("CameraTarget", plane.transform, 2, 0);
         Build.Add<ExPlaneParent>(plane);
         Build.Add<ExPlane>(plane);
+        Driver(plane);
+    }
+
+    /// <summary>The driver (or pilot) whose reactions the game plays.</summary>
+    static void Driver(GameObject vehicle) {
+        GameObject driver = Build.Go("Driver", vehicle.transform, 0, 1);
+        Build.Add<SpriteRenderer>(driver);
+        Build.Add<Animator>(driver);
+        Build.Add<DriverAnimation>(driver);
     }
 
     /// <summary>A prefab at path with a blank sprite.</summary>

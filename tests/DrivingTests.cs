@@ -15,7 +15,7 @@ public class DrivingTests {
     }
 
     [Fact]
-    public void PressDrivesToMaxSpeedReleaseStopsAndTheRoadCarriesTheTractor() {
+    public void PressDrivesToMaxSpeedReleaseSlowsAndTheRoadCarriesTheTractor() {
         List<string> lines = ToField();
         CarController car = CarController._instance;
         GameHost.Execute("press RedCar(Clone)");
@@ -24,7 +24,7 @@ public class DrivingTests {
         float coast = car.CarBody.velocity.x;
         Assert.InRange(coast, 1f, 5f);
         GameHost.Execute("wait 0.5");
-        Assert.Equal(coast, car.CarBody.velocity.x);
+        Assert.InRange(car.CarBody.velocity.x, 0f, coast - 0.5f);
         GameHost.Execute("press RedCar(Clone)");
         GameHost.Execute("wait 1");
         Assert.InRange(car.CarBody.velocity.x, car.MaxSpeed, car.MaxSpeed + 0.7f);
@@ -52,6 +52,9 @@ public class DrivingTests {
         CarController car = CarController._instance;
         GameHost.Execute("drag RedCar(Clone) -1 0");
         Assert.Equal(CarState.LeftMove, car.carstate);
+        GameHost.Execute("wait 0.1");
+        GameHost.Execute("release RedCar(Clone)");
+        Assert.True(car.CarBody.velocity.x < -1);
         for (int i = 0; i < 300 && car.CanLeftMove; i++) {
             Host.Frame();
         }
@@ -61,7 +64,7 @@ public class DrivingTests {
         GameHost.Execute("drag RedCar(Clone) -1 0");
         float v = car.CarBody.velocity.x;
         Host.Frame();
-        Assert.Equal(v, car.CarBody.velocity.x);
+        Assert.InRange(car.CarBody.velocity.x, v, 0f);
 
         // The camera at its left limit stops backing up too.
         ToField();
