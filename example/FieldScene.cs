@@ -11,10 +11,7 @@ using Make = Build;
 /// </summary>
 public static class FieldScene {
     public static void Build(int row) {
-        GameObject cam = Make.Go("Main Camera");
-        cam.transform.position = new Vector3(2, 2, -10);
-        cam.tag = "MainCamera";
-        Make.Add<Camera>(cam);
+        GameObject cam = Make.MainCamera(2, 2);
         SceneData data = Make.Add<SceneData>(cam);
         data.Soils = Load(Prefabs.SoilNames);
         data.UnderTools = Load(Prefabs.UnderToolNames);
@@ -22,24 +19,15 @@ public static class FieldScene {
         data.GrowSeeds = Load(Prefabs.SeedNames);
         data.ScareCrow = Load(Prefabs.ScareCrowName);
         // The plane intro starts over the field and ends beside the plane.
-        TweenPosition intro = Tween(Make.Add<TweenPosition>(cam), 1);
+        TweenPosition intro = Make.Tween<TweenPosition>(cam, 1);
         intro.from = new Vector3(14, 5, -10);
         intro.to = new Vector3(2, 2, -10);
-        GameObject fade = Sprite("Fade", cam.transform, 0, 0);
-        fade.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
-        TweenAlpha ta = Tween(Make.Add<TweenAlpha>(fade), 0.5f);
-        ta.from = 0;
-        ta.to = 1;
-        GameObject home = Sprite("Home", cam.transform, -7.5f, 4.2f);
-        Make.Add<BoxCollider2D>(home).isTrigger = true;
-        GameObject shade = Sprite("SpriteShade", cam.transform, 0, 0);
-        shade.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
-        TweenAlpha dim = Tween(Make.Add<TweenAlpha>(shade), 0.5f);
-        dim.from = 0;
-        dim.to = 0.4f;
+        TweenAlpha ta = Cover("Fade", cam, 1);
+        Make.Trigger<BoxCollider2D>(Make.Sprite("Home", cam.transform, -7.5f, 4.2f));
+        Cover("SpriteShade", cam, 0.4f);
 
         Make.Add<mgrExp>(Make.Go("mgrExp")).IsFree = row == 1;
-        GameObject start = Make.Go("StartPoint", null, 0, 0);
+        GameObject start = Make.Go("StartPoint");
         Make.Go("SoilParent");
 
         CamereaTest camera = Make.Add<CamereaTest>(cam);
@@ -47,9 +35,9 @@ public static class FieldScene {
         camera.StartTs = start.transform;
         camera.leftPos = -2;
         camera.TA = ta;
-        camera.SunGm = Sprite("Sun", cam.transform, -5, 3);
-        camera.WindGm = Sprite("Wind", cam.transform, 0, 3);
-        camera.RainGm = Sprite("Rain", cam.transform, 5, 3);
+        camera.SunGm = Make.Sprite("Sun", cam.transform, -5, 3);
+        camera.WindGm = Make.Sprite("Wind", cam.transform, 0, 3);
+        camera.RainGm = Make.Sprite("Rain", cam.transform, 5, 3);
         camera.Rian = Make.Go("RainDrops", cam.transform, 0, 2);
         Make.Add<ParticleSystem>(camera.Rian);
         camera.Rian.SetActive(false);
@@ -76,7 +64,7 @@ public static class FieldScene {
             land.ToolTs.Add(Make.Go("ToolSlot" + (i + 1), soil.transform, i * 3 - 5, -0.5f).transform);
         }
         GameObject stop = Marker("StopSpwanSoil", "StopSpwanSoil", null, 22, 20);
-        GameObject groundFill = Sprite("GroundFill", null, 13, -0.5f);
+        GameObject groundFill = Make.Sprite("GroundFill", null, 13, -0.5f);
         groundFill.SetActive(false);
         // The old plants the harvester drives over; shown only at harvest.
         GameObject oldSeeds = Make.Go("OldSeeds");
@@ -111,47 +99,35 @@ public static class FieldScene {
             Make.Go("Land" + i + "SeedShow", seedShow.transform);
         }
         GameObject buttons = Make.Go("SeedButtons", null, 0, -4);
-        TweenScale panelScale = Tween(Make.Add<TweenScale>(buttons), 0.3f);
-        panelScale.from = Vector3.zero;
-        panelScale.to = Vector3.one;
-        TweenPosition panelSlide = Tween(Make.Add<TweenPosition>(buttons), 0.3f);
-        panelSlide.from = panelSlide.to = buttons.transform.localPosition;
+        Pop(buttons);
         for (int i = 0; i < Prefabs.SeedNames.Length; i++) {
-            GameObject button = Sprite(Prefabs.SeedNames[i], buttons.transform, i * 1.5f - 5, 0);
-            TweenScale scale = Tween(Make.Add<TweenScale>(button), 0.3f);
-            scale.from = Vector3.zero;
-            scale.to = Vector3.one;
-            TweenPosition slide = Tween(Make.Add<TweenPosition>(button), 0.3f);
-            slide.from = slide.to = button.transform.localPosition;
+            GameObject button = Make.Sprite(Prefabs.SeedNames[i], buttons.transform, i * 1.5f - 5, 0);
+            Pop(button);
             SelectSeed select = Make.Add<SelectSeed>(button);
             select.SceneID = row.ToString();
-            select.ts = panelScale;
-            select.tp = panelSlide;
+            select.ts = buttons.GetComponent<TweenScale>();
+            select.tp = buttons.GetComponent<TweenPosition>();
         }
         GameObject sprouts = Make.Go("SeedTextures");
         for (int i = 0; i < 3; i++) {
-            GameObject sprout = Sprite("SeedTexture" + (i + 1), sprouts.transform, 9 + i * 4, 0.6f);
+            GameObject sprout = Make.Sprite("SeedTexture" + (i + 1), sprouts.transform, 9 + i * 4, 0.6f);
             sprout.tag = "SeedTexture";
             Make.Add<ParticleSystem>(Make.Go("Sprout", sprout.transform)).playOnAwake = false;
         }
 
         // The way from the soil to the finish: water, the sky bridge, the lift bridge, the land translate.
         GameObject water = Make.Go("WaterSplash", null, 23.5f, -0.5f);
-        BoxCollider2D puddle = Make.Add<BoxCollider2D>(water);
-        puddle.isTrigger = true;
-        puddle.size = new Vector2(1, 2);
+        Make.Trigger<BoxCollider2D>(water).size = new Vector2(1, 2);
         Make.Add<ParticleSystem>(Make.Go("Splash", water.transform)).playOnAwake = false;
         Make.Add<WaterSplash>(water).IsWaterFall = false;
 
         GameObject sky = Make.Go("SkyBridge", null, 26, 0);
-        BoxCollider2D skyTrigger = Make.Add<BoxCollider2D>(sky);
-        skyTrigger.isTrigger = true;
-        skyTrigger.size = new Vector2(0.5f, 20);
+        Make.Trigger<BoxCollider2D>(sky).size = new Vector2(0.5f, 20);
         SkyBridge skyBridge = Make.Add<SkyBridge>(sky);
-        skyBridge.BridgeRender = Sprite("Bridge", sky.transform, 1.5f, -1).GetComponent<SpriteRenderer>();
+        skyBridge.BridgeRender = Make.Sprite("Bridge", sky.transform, 1.5f, -1).GetComponent<SpriteRenderer>();
         skyBridge.Rgs = new Rigidbody2D[3];
         for (int i = 0; i < 3; i++) {
-            GameObject plank = Sprite("Plank" + (i + 1), sky.transform, i + 1, -1.2f);
+            GameObject plank = Make.Sprite("Plank" + (i + 1), sky.transform, i + 1, -1.2f);
             Make.Add<BoxCollider2D>(plank).size = new Vector2(1, 0.4f);
             skyBridge.Rgs[i] = Make.Add<Rigidbody2D>(plank);
             skyBridge.Rgs[i].isKinematic = true;
@@ -160,11 +136,11 @@ public static class FieldScene {
         GameObject lift = Make.Go("UpBridge", null, 29, 0);
         UpBridge upBridge = Make.Add<UpBridge>(lift);
         GameObject rise = Make.Go("Lift", lift.transform);
-        upBridge.VerTp = Tween(Make.Add<TweenPosition>(rise), 0.5f);
+        upBridge.VerTp = Make.Tween<TweenPosition>(rise, 0.5f);
         upBridge.VerTp.to = new Vector3(0, 1, 0);
-        GameObject platform = Sprite("Platform", rise.transform, 0, -0.8f);
+        GameObject platform = Make.Sprite("Platform", rise.transform, 0, -0.8f);
         upBridge.PT = platform.transform;
-        upBridge.HorTp = Tween(Make.Add<TweenPosition>(platform), 1);
+        upBridge.HorTp = Make.Tween<TweenPosition>(platform, 1);
         upBridge.HorTp.from = platform.transform.localPosition;
         upBridge.HorTp.to = platform.transform.localPosition + new Vector3(4, 0, 0);
         // Driving right the tractor meets Right, which carries it over; Left, where it came on, then
@@ -175,13 +151,10 @@ public static class FieldScene {
 
         GameObject translate = Marker("LandTranslate", null, null, 37, 20);
         LandTranslate landTranslate = Make.Add<LandTranslate>(translate);
-        landTranslate.TransLateTs = Sprite("NextLand", null, 45, -0.5f).transform;
+        landTranslate.TransLateTs = Make.Sprite("NextLand", null, 45, -0.5f).transform;
         landTranslate.SoilTrigger = new GameObject[] { spwan, stop };
 
-        GameObject star = Sprite("Star", null, 18, 4);
-        Make.Add<Animator>(star);
-        Make.Add<CircleCollider2D>(star).isTrigger = true;
-        Make.Add<Star>(star);
+        Prefabs.Star(null, 18, 4);
 
         Farm();
     }
@@ -194,8 +167,8 @@ public static class FieldScene {
         GameObject farm = Make.Go("Farm", null, 13, 3.5f);
         Transform room = Make.Go("Shed", farm.transform, -5, 0).transform;
         SpriteRenderer[] grass = {
-            Sprite("Grass1", farm.transform, -1.5f, 0).GetComponent<SpriteRenderer>(),
-            Sprite("Grass2", farm.transform, 1.5f, 0).GetComponent<SpriteRenderer>()
+            Make.Sprite("Grass1", farm.transform, -1.5f, 0).GetComponent<SpriteRenderer>(),
+            Make.Sprite("Grass2", farm.transform, 1.5f, 0).GetComponent<SpriteRenderer>()
         };
         Sprite half = Resources.Load<Sprite>("Field/HalfGrass");
         Sprite full = Resources.Load<Sprite>("Field/FullGrass");
@@ -247,9 +220,9 @@ public static class FieldScene {
     /// An animal walking 3 either side of its place, with the tap zoom and the Animator its script drives.
     /// </summary>
     static T Animal<T>(string name, GameObject farm, float x, float y) where T : AnimalAnimationParent {
-        GameObject go = Sprite(name, farm.transform, x, y);
+        GameObject go = Make.Sprite(name, farm.transform, x, y);
         Make.Add<Animator>(go);
-        Tween(Make.Add<TweenScale>(go), 0.2f);
+        Make.Tween<TweenScale>(go, 0.2f);
         T animal = Make.Add<T>(go);
         animal.LeftLimit = x - 3;
         animal.RightLimit = x + 3;
@@ -271,9 +244,32 @@ public static class FieldScene {
         drift.RightBorder = 25;
         drift.Clouds = new Transform[3];
         for (int i = 0; i < 3; i++) {
-            drift.Clouds[i] = Sprite("Cloud" + (i + 1), clouds.transform, i * 15 - 15, 0).transform;
+            drift.Clouds[i] = Make.Sprite("Cloud" + (i + 1), clouds.transform, i * 15 - 15, 0).transform;
         }
         return clouds;
+    }
+
+    /// <summary>
+    /// A clear black cover over the view, with the tween that darkens it to alpha to.
+    /// </summary>
+    static TweenAlpha Cover(string name, GameObject cam, float to) {
+        GameObject cover = Make.Sprite(name, cam.transform);
+        cover.GetComponent<SpriteRenderer>().color = new Color(0, 0, 0, 0);
+        TweenAlpha ta = Make.Tween<TweenAlpha>(cover, 0.5f);
+        ta.from = 0;
+        ta.to = to;
+        return ta;
+    }
+
+    /// <summary>
+    /// The tweens of a seed button or of their panel: grown from nothing where it stands.
+    /// </summary>
+    static void Pop(GameObject go) {
+        TweenScale scale = Make.Tween<TweenScale>(go, 0.3f);
+        scale.from = Vector3.zero;
+        scale.to = Vector3.one;
+        TweenPosition slide = Make.Tween<TweenPosition>(go, 0.3f);
+        slide.from = slide.to = go.transform.localPosition;
     }
 
     /// <summary>
@@ -284,25 +280,8 @@ public static class FieldScene {
         if (tag != null) {
             marker.tag = tag;
         }
-        BoxCollider2D box = Make.Add<BoxCollider2D>(marker);
-        box.isTrigger = true;
-        box.size = new Vector2(0.5f, height);
+        Make.Trigger<BoxCollider2D>(marker).size = new Vector2(0.5f, height);
         return marker;
-    }
-
-    static GameObject Sprite(string name, Transform parent, float x, float y) {
-        GameObject go = Make.Go(name, parent, x, y);
-        Make.Add<SpriteRenderer>(go);
-        return go;
-    }
-
-    /// <summary>
-    /// A tween of that length that waits to be played.
-    /// </summary>
-    static T Tween<T>(T tween, float duration) where T : UITweener {
-        tween.duration = duration;
-        tween.enabled = false;
-        return tween;
     }
 
     static GameObject Load(string path) {

@@ -55,12 +55,11 @@ public static class Prefabs {
         foreach (string name in UnderToolNames) {
             GameObject tool = Sprite(name);
             tool.GetComponent<SpriteRenderer>().enabled = false;
-            Trigger<BoxCollider2D>(tool);
-            TweenScale ts = Build.Add<TweenScale>(tool);
+            Build.Trigger<BoxCollider2D>(tool);
+            TweenScale ts = Build.Tween<TweenScale>(tool);
             ts.from = Vector3.one;
             ts.to = new Vector3(1.2f, 1.2f, 1);
             ts.style = UITweener.Style.PingPong;
-            ts.enabled = false;
             Build.Add<UnderLandTool>(tool);
         }
         foreach (string name in SeedNames) {
@@ -71,10 +70,8 @@ public static class Prefabs {
         foreach (string name in PickupNames) {
             GameObject pickup = Sprite(name);
             ParticleSystem ps = Build.Add<ParticleSystem>(Build.Go("Ps", pickup.transform));
-            TweenPosition tp = Build.Add<TweenPosition>(pickup);
+            TweenPosition tp = Build.Tween<TweenPosition>(pickup, 0.7f);
             tp.to = new Vector3(0, 1.5f, 0);
-            tp.duration = 0.7f;
-            tp.enabled = false;
             GetCorn corn = Build.Add<GetCorn>(pickup);
             corn.CornPs = ps;
             tp.onFinished.Add(new EventDelegate(corn, "CornDrop"));
@@ -83,12 +80,16 @@ public static class Prefabs {
         Build.Add<Scarecrow>(crow).TargetTs = Build.Go("Target", crow.transform, 3, 5).transform;
         GameObject stars = Host.Prefab(StarsName);
         for (int i = 0; i < 3; i++) {
-            GameObject star = Build.Go("Star", stars.transform, 5 * i, 3);
-            Build.Add<SpriteRenderer>(star);
-            Build.Add<Animator>(star);
-            Trigger<CircleCollider2D>(star);
-            Build.Add<Star>(star);
+            Star(stars.transform, 5 * i, 3);
         }
+    }
+
+    /// <summary>A star the vehicle collects; the field scene puts one over the road.</summary>
+    public static void Star(Transform parent, float x, float y) {
+        GameObject star = Build.Sprite("Star", parent, x, y);
+        Build.Add<Animator>(star);
+        Build.Trigger<CircleCollider2D>(star);
+        Build.Add<Star>(star);
     }
 
     /// <summary>
@@ -109,13 +110,6 @@ public static class Prefabs {
         Transform backWheel = Build.Go("BackWheel", car.transform, -0.8f, -0.5f).transform;
         Driver(car);
 
-        GameObject[] fires = new GameObject[2];
-        for (int i = 0; i < fires.Length; i++) {
-            fires[i] = Build.Go("Fire" + (i + 1), car.transform, -1.5f, 0.3f * i);
-            Build.Add<ParticleSystem>(fires[i]);
-            Build.Add<FirePs>(fires[i]);
-            fires[i].SetActive(false);
-        }
 
         GameObject[] tools = {
             Plough<SoilSpwan>("犁工具1", car, backWheel),
@@ -129,7 +123,7 @@ public static class Prefabs {
         };
         ToolsShow show = Build.Add<ToolsShow>(car);
         show.Tools = tools;
-        show.FireShows = fires;
+        show.FireShows = Build.Fires(car.transform);
         Build.Add<CarController>(car).CarBody = body;
         CarLayer(car.transform);
     }
@@ -149,7 +143,7 @@ public static class Prefabs {
             tool.tag = tag;
         }
         Build.Add<SpriteRenderer>(tool).enabled = false;
-        Trigger<BoxCollider2D>(tool);
+        Build.Trigger<BoxCollider2D>(tool);
         tool.SetActive(false);
         return tool;
     }
@@ -161,16 +155,14 @@ public static class Prefabs {
     static GameObject Plough<T>(string name, GameObject car, Transform backWheel) where T : SoilSpwan {
         GameObject tool = Tool(name, car, "LidiTool");
         Build.Add<ParticleSystem>(Build.Go("Dust", tool.transform));
-        TweenRotation gou = Build.Add<TweenRotation>(Build.Go("Gou", tool.transform));
+        TweenRotation gou = Build.Tween<TweenRotation>(Build.Go("Gou", tool.transform), 0.3f);
         gou.to = new Vector3(0, 0, -15);
-        gou.duration = 0.3f;
-        gou.enabled = false;
         Build.Add<CloserLidiWheel>(Build.Go("LidiWheel", tool.transform, 0, -0.3f)).AnotherWhell = backWheel;
         Animator am = Build.Add<Animator>(tool);
         T spawner = Build.Add<T>(tool);
         spawner.GouTs = new TweenRotation[] { gou };
         spawner.AnRender = tool.GetComponent<SpriteRenderer>();
-        string colour = name == "犁工具1" ? "Red" : name == "犁工具2" ? "Purple" : name == "犁工具3" ? "Blue" : name == "犁工具4" ? "Green" : "Orange";
+        string colour = new[] { "Red", "Purple", "Blue", "Green", "Orange" }[name[3] - '1'];
         BlueSoliSpwan blue = spawner as BlueSoliSpwan;
         if (blue != null || spawner is GreenSoilSpwan) {
             // The first soil piece is laid by an event at the end of the "Lidi" clip.
@@ -245,12 +237,9 @@ public static class Prefabs {
                     }
                     blue.CilunSeedParent = Build.Go("CilunSeeds", tool.transform).transform;
                     for (int i = 0; i < 3; i++) {
-                        GameObject seed = Build.Go("CilunSeed" + i, blue.CilunSeedParent, 0.2f * i, 0.2f);
-                        Build.Add<SpriteRenderer>(seed);
-                        TweenAlpha ta = Build.Add<TweenAlpha>(seed);
+                        TweenAlpha ta = Build.Tween<TweenAlpha>(Build.Sprite("CilunSeed" + i, blue.CilunSeedParent, 0.2f * i, 0.2f));
                         ta.from = 1;
                         ta.to = 0;
-                        ta.enabled = false;
                     }
                 }
                 break;
@@ -259,18 +248,14 @@ public static class Prefabs {
     }
 
     static TweenPosition Lower(GameObject tool, float y) {
-        TweenPosition tp = Build.Add<TweenPosition>(Build.Go("Sower", tool.transform));
+        TweenPosition tp = Build.Tween<TweenPosition>(Build.Go("Sower", tool.transform), 0.5f);
         tp.to = new Vector3(0, y, 0);
-        tp.duration = 0.5f;
-        tp.enabled = false;
         return tp;
     }
 
     static TweenRotation Turn(GameObject tool, float z) {
-        TweenRotation tr = Build.Add<TweenRotation>(Build.Go("Arm", tool.transform));
+        TweenRotation tr = Build.Tween<TweenRotation>(Build.Go("Arm", tool.transform), 0.5f);
         tr.to = new Vector3(0, 0, z);
-        tr.duration = 0.5f;
-        tr.enabled = false;
         return tr;
     }
 
@@ -293,8 +278,7 @@ public static class Prefabs {
 
     /// <summary>The driver (or pilot) whose reactions the game plays.</summary>
     static void Driver(GameObject vehicle) {
-        GameObject driver = Build.Go("Driver", vehicle.transform, 0, 1);
-        Build.Add<SpriteRenderer>(driver);
+        GameObject driver = Build.Sprite("Driver", vehicle.transform, 0, 1);
         Build.Add<Animator>(driver);
         Build.Add<DriverAnimation>(driver);
     }
@@ -304,12 +288,6 @@ public static class Prefabs {
         GameObject go = Host.Prefab(path);
         Build.Add<SpriteRenderer>(go);
         return go;
-    }
-
-    static T Trigger<T>(GameObject go) where T : Collider2D {
-        T collider = Build.Add<T>(go);
-        collider.isTrigger = true;
-        return collider;
     }
 
     /// <summary>Sets an inspector-only private field, as the editor would.</summary>

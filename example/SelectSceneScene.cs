@@ -6,18 +6,11 @@ using Make = Build;
 /// The field selection: four field buttons Field1..Field4 showing their stage and weather, and clouds.
 /// </summary>
 public static class SelectSceneScene {
-    static readonly string[] Seeds = { "Corn", "Wheat", "Soybean", "Carrot", "Chili", "Cotton", "Saccharum", "Sunflower" };
-
     public static void Build() {
-        GameObject cam = Make.Go("Main Camera");
-        cam.transform.position = new Vector3(0, 0, -10);
-        cam.tag = "MainCamera";
-        Make.Add<Camera>(cam);
-        Make.Add<SceneData>(cam);
+        Make.Add<SceneData>(Make.MainCamera(0, 0));
 
         for (int row = 1; row <= 4; row++) {
-            GameObject field = Make.Go("Field" + row, null, row * 4 - 10, -1);
-            Make.Add<SpriteRenderer>(field);
+            GameObject field = Make.Sprite("Field" + row, null, row * 4 - 10, -1);
             SeleceLandState state = Make.Add<SeleceLandState>(field);
             state.LineNumber = row;
             state.Waste = Child("Waste", field);
@@ -42,16 +35,12 @@ public static class SelectSceneScene {
         selectCloud.RightBorder = 12;
         selectCloud.Clouds = new Transform[3];
         for (int i = 0; i < 3; i++) {
-            cloud.Clouds[i] = Make.Go("Cloud" + (i + 1), cloud.transform, i * 8 - 8, 0).transform;
-            Make.Add<SpriteRenderer>(cloud.Clouds[i].gameObject);
-            GameObject fading = Make.Go("SelectCloud" + (i + 1), selectCloud.transform, i * 8 - 4, 0);
+            cloud.Clouds[i] = Make.Sprite("Cloud" + (i + 1), cloud.transform, i * 8 - 8, 0).transform;
+            GameObject fading = Make.Sprite("SelectCloud" + (i + 1), selectCloud.transform, i * 8 - 4, 0);
             selectCloud.Clouds[i] = fading.transform;
-            Make.Add<SpriteRenderer>(fading);
-            TweenAlpha alpha = Make.Add<TweenAlpha>(fading);
+            TweenAlpha alpha = Make.Tween<TweenAlpha>(fading);
             alpha.from = 1;
             alpha.to = 0;
-            alpha.duration = 1;
-            alpha.enabled = false;
         }
     }
 
@@ -59,8 +48,7 @@ public static class SelectSceneScene {
     /// An inactive child with a blank sprite, shown by the field's scripts.
     /// </summary>
     static GameObject Child(string name, GameObject parent) {
-        GameObject go = Make.Go(name, parent.transform);
-        Make.Add<SpriteRenderer>(go);
+        GameObject go = Make.Sprite(name, parent.transform);
         go.SetActive(false);
         return go;
     }
@@ -69,9 +57,9 @@ public static class SelectSceneScene {
     /// One hidden plant per seed under parent, named after the seed.
     /// </summary>
     static GameObject[] Plants(GameObject parent) {
-        GameObject[] plants = new GameObject[Seeds.Length];
-        for (int i = 0; i < Seeds.Length; i++) {
-            plants[i] = Child(Seeds[i], parent);
+        GameObject[] plants = new GameObject[Prefabs.SeedNames.Length];
+        for (int i = 0; i < plants.Length; i++) {
+            plants[i] = Child(Prefabs.SeedNames[i], parent);
         }
         return plants;
     }

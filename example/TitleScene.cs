@@ -25,7 +25,7 @@ public static class TitleScene {
         Make.Add<SoilDestory>(soil);
 
         GameObject plough = Make.Go("Plough", car.transform, -2, -0.8f);
-        Make.Add<BoxCollider2D>(plough).isTrigger = true;
+        Make.Trigger<BoxCollider2D>(plough);
         Make.Add<ParticleSystem>(plough);
         TitleSmoke smoke = Make.Add<TitleSmoke>(plough);
         TitleSoilSpwan spwan = Make.Add<TitleSoilSpwan>(plough);
@@ -39,13 +39,10 @@ public static class TitleScene {
         Marker("SpwanSoil", 6);
         Marker("StopSpwanSoil", 24);
         GameObject soilParent = Make.Go("SoilParent", null, 30, 0);
-        Make.Add<BoxCollider2D>(soilParent).isTrigger = true;
+        Make.Trigger<BoxCollider2D>(soilParent);
         Make.Add<TitleSoilParent>(soilParent);
 
-        GameObject cam = Make.Go("Main Camera", null, 0, 5);
-        cam.transform.position = new Vector3(0, 5, -10);
-        cam.tag = "MainCamera";
-        Make.Add<Camera>(cam);
+        GameObject cam = Make.MainCamera(0, 5);
         TitleCamera titleCamera = Make.Add<TitleCamera>(cam);
         titleCamera.Targets = car.transform;
         titleCamera.Chinese = Make.Go("Chinese", cam.transform, 0, 2);
@@ -53,9 +50,7 @@ public static class TitleScene {
         titleCamera.English = Make.Go("English", cam.transform, 0, 2);
         titleCamera.English.SetActive(false);
 
-        GameObject button = Make.Go("StartButton", cam.transform, 0, -2);
-        Make.Add<SpriteRenderer>(button);
-        Make.Add<TitleButtonClick>(button);
+        Make.Add<TitleButtonClick>(Make.Sprite("StartButton", cam.transform, 0, -2));
     }
 
     /// <summary>
@@ -64,6 +59,6 @@ public static class TitleScene {
     static void Marker(string tag, float x) {
         GameObject marker = Make.Go(tag, null, x, 0);
         marker.tag = tag;
-        Make.Add<BoxCollider2D>(marker).isTrigger = true;
+        Make.Trigger<BoxCollider2D>(marker);
     }
 }

@@ -38,7 +38,6 @@ public class AnimalAnimationParent : MonoBehaviour {
             case AnimalState.Sleep: Sleep(); break;
             case AnimalState.BackToPos: BackToPos(); break;
             case AnimalState.Jump: Jump(); break;
-            default: break;
         }
     }
 

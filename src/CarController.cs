@@ -60,8 +60,6 @@ public class CarController : MonoBehaviour {
                     CarBody.AddForce(-Vector2.right * MaxForce);
                 }
                 break;
-            default:
-                break;
         }
     }
 

@@ -14,14 +14,10 @@ public class DriverAnimation : MonoBehaviour {
     }
 
     public void BeHappy() {
-        if (_am != null) {
-            _am.Play("Happy");
-        }
+        _am.Play("Happy");
     }
 
     public void BeScare() {
-        if (_am != null) {
-            _am.Play("Scare");
-        }
+        _am.Play("Scare");
     }
 }

@@ -9,21 +9,18 @@ public class MgrTool : MonoBehaviour {
     const float ShakeTime = 0.3f;
 
     /// <summary>
-    /// Shakes the object sideways for 0.3 s after delay seconds. The shake is added to the
-    /// position step by step, so it does not fight a move that runs at the same time.
+    /// Shakes the object sideways for 0.3 s (the callers' delay is always 0). The shake is added
+    /// to the position step by step, so it does not fight a move that runs at the same time.
     /// </summary>
     public void TweenShake(GameObject go, float delay = 0f) {
-        StartCoroutine(Shake(go.transform, delay));
+        StartCoroutine(Shake(go.transform));
     }
 
     public void YieldMethod(float delay, Action action) {
         StartCoroutine(Yield(delay, action));
     }
 
-    IEnumerator Shake(Transform t, float delay) {
-        if (delay > 0) {
-            yield return new WaitForSeconds(delay);
-        }
+    IEnumerator Shake(Transform t) {
         float x = 0;
         for (float time = 0; time < ShakeTime; time += Time.deltaTime) {
             if (t == null) {

@@ -20,7 +20,7 @@ public static class Store {
     /// </summary>
     public static void Buy(string product, Action<bool> done) {
         bool bought = IsBought(product);
-        Host.Print("[store] " + product + ": " + (bought ? "paid" : "not paid"));
+        Host.Print?.Invoke("[store] " + product + ": " + (bought ? "paid" : "not paid"));
         done(bought);
     }
 

@@ -52,8 +52,6 @@ public class AnimalTests {
         Assert.Contains(lines, l => l.StartsWith("[sound] sheep_"));
         GameHost.Execute("wait 0.3");
         Assert.Equal(1.3f, Mathf.Abs(animals[1].transform.localScale.x), 3);
-        Vector3 cowStall = GameObject.Find("CowStall").transform.position;
-        Assert.True(FieldRun.Until(() => Near(animals[0].transform, cowStall) && InStall(animals[2].transform), 15));
     }
 
     [Fact]

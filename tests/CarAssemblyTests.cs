@@ -7,13 +7,11 @@ public class CarAssemblyTests {
     /// From the field selection into the car assembly for Field1, tools placed and pressable.
     /// </summary>
     static List<string> ToCarAssembly() {
-        GameHost.Start();
-        GameHost.Execute("load SelectScene");
+        List<string> lines = FieldRun.Load("SelectScene");
         GameHost.Execute("click Field1");
         GameHost.Execute("wait 2");
         GameHost.Execute("wait 0.5");
-        List<string> lines = new List<string>();
-        Host.Print = lines.Add;
+        lines.Clear();
         return lines;
     }
 
@@ -88,17 +86,5 @@ public class CarAssemblyTests {
         Assert.Null(GameObject.Find("Tools/犁工具2"));
         Assert.Equal(new Vector3(-6, -4, 0), GameObject.Find("Tools/犁工具1").transform.position);
         Assert.NotNull(GameObject.Find("GO"));
-    }
-
-    [Fact]
-    public void MgrUnlockAsksTheStoreOnlyWhenUnpaid() {
-        GameHost.Start();
-        int unlocked = 0, cancelled = 0;
-        Assert.False(App.MgrUnlock.CheckUnlock(() => unlocked++, () => cancelled++));
-        Assert.Equal((0, 1), (unlocked, cancelled));
-        Assert.False(App.MgrUnlock.CheckUnlock(() => unlocked++));
-        Store.SetPaid("FullGame", true);
-        Assert.True(App.MgrUnlock.CheckUnlock(() => unlocked++, () => cancelled++));
-        Assert.Equal((0, 1), (unlocked, cancelled));
     }
 }

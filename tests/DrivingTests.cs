@@ -2,21 +2,13 @@ using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// Field1 with no tool on the tractor, so nothing but the player and the road moves it.
+/// </summary>
 public class DrivingTests {
-    /// <summary>
-    /// Field1 with no tool on the tractor, so nothing but the player and the road moves it.
-    /// </summary>
-    static List<string> ToField() {
-        GameHost.Start();
-        List<string> lines = new List<string>();
-        Host.Print = lines.Add;
-        GameHost.Execute("load Field1");
-        return lines;
-    }
-
     [Fact]
     public void PressDrivesToMaxSpeedReleaseSlowsAndTheRoadCarriesTheTractor() {
-        List<string> lines = ToField();
+        List<string> lines = FieldRun.Load("Field1");
         CarController car = CarController._instance;
         GameHost.Execute("press RedCar(Clone)");
         GameHost.Execute("wait 0.1");
@@ -48,7 +40,7 @@ public class DrivingTests {
 
     [Fact]
     public void LeftDragBacksUpUntilTheBorderOrTheCameraLimit() {
-        ToField();
+        FieldRun.Load("Field1");
         CarController car = CarController._instance;
         GameHost.Execute("drag RedCar(Clone) -1 0");
         Assert.Equal(CarState.LeftMove, car.carstate);
@@ -67,7 +59,7 @@ public class DrivingTests {
         Assert.InRange(car.CarBody.velocity.x, v, 0f);
 
         // The camera at its left limit stops backing up too.
-        ToField();
+        FieldRun.Load("Field1");
         car = CarController._instance;
         CamereaTest._instance.leftPos = 5;
         Host.Frame();
@@ -80,7 +72,7 @@ public class DrivingTests {
 
     [Fact]
     public void PlayerInputIsIgnoredWhileTheGameDrives() {
-        ToField();
+        FieldRun.Load("Field1");
         CarController car = CarController._instance;
         foreach (CarState state in new[] { CarState.LoseControl, CarState.GrowSeed, CarState.AutoMove }) {
             car.CarStop();

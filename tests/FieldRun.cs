@@ -9,8 +9,7 @@ public static class FieldRun {
     /// and loads the field; returns what the game prints from the load on.
     /// </summary>
     public static List<string> Start(string stage, string tool, string seed = null, int row = 1, string land = null) {
-        GameHost.Start();
-        GameHost.Execute("load SelectScene");
+        List<string> lines = Load("SelectScene");
         Set("LandState", stage, row);
         if (seed != null) {
             Set("SeedName", seed, row);
@@ -19,9 +18,19 @@ public static class FieldRun {
             Set("LandName", land, row);
         }
         App.MgrData.ToolName = tool;
+        lines.Clear();
+        GameHost.Execute("load Field" + row);
+        return lines;
+    }
+
+    /// <summary>
+    /// Starts the game and loads the scene; returns what the game prints from the load on.
+    /// </summary>
+    public static List<string> Load(string scene) {
+        GameHost.Start();
         List<string> lines = new List<string>();
         Host.Print = lines.Add;
-        GameHost.Execute("load Field" + row);
+        GameHost.Execute("load " + scene);
         return lines;
     }
 

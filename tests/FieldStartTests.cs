@@ -3,21 +3,6 @@ using UnityEngine;
 using Xunit;
 
 public class FieldStartTests {
-    /// <summary>
-    /// Stores Field1's stage as the game does when stage is given, then loads the field.
-    /// </summary>
-    static List<string> ToField(int row, string stage = null) {
-        GameHost.Start();
-        if (stage != null) {
-            GameHost.Execute("load SelectScene");
-            Camera.main.GetComponent<SceneData>().Scene1LandState = stage;
-        }
-        List<string> lines = new List<string>();
-        Host.Print = lines.Add;
-        GameHost.Execute("load Field" + row);
-        return lines;
-    }
-
     [Fact]
     public void WasteFieldBringsTheRedCarTheWeatherAndMusicAndTheCameraFollows() {
         GameHost.Start();
@@ -42,29 +27,29 @@ public class FieldStartTests {
 
     [Fact]
     public void StagePicksTheVehicle() {
-        ToField(1, "Already");
+        FieldRun.Start("Already", null);
         Assert.Equal(LandState.Already, App.MgrData.landState);
         Assert.NotNull(GameObject.Find("YellowCar(Clone)"));
 
         // The harvester starts 0.3 lower and the left border 1.5 further right.
-        ToField(1, "harvest");
+        FieldRun.Start("harvest", null);
         Assert.Equal(-0.3f, GameObject.Find("BlueCar(Clone)").transform.position.y, 3);
         Assert.Equal(-2f, GameObject.Find("LeftBorder").transform.position.x, 3);
 
-        ToField(1, "Pesticide");
+        FieldRun.Start("Pesticide", null);
         Assert.NotNull(GameObject.Find("ExPlane(Clone)"));
         Assert.Equal(TargertType.Plane, Camera.main.GetComponent<CamereaTest>().targettype);
         Assert.Null(GameObject.FindGameObjectWithTag("Car"));
 
         // Unknown text ploughs.
-        ToField(1, "Flooded");
+        FieldRun.Start("Flooded", null);
         Assert.Equal(LandState.Waste, App.MgrData.landState);
         Assert.NotNull(GameObject.Find("RedCar(Clone)"));
     }
 
     [Fact]
     public void LockedFieldStopsTheCarAfterThreeSecondsFreeAndPaidOnesDoNot() {
-        List<string> lines = ToField(2);
+        List<string> lines = FieldRun.Load("Field2");
         GameHost.Execute("press RedCar(Clone)");
         GameHost.Execute("wait 2.9");
         Assert.Equal(CarState.DrafCar, CarController._instance.carstate);
@@ -74,13 +59,13 @@ public class FieldStartTests {
         Assert.Equal(CarState.Idel, CarController._instance.carstate);
         Assert.Equal(Vector2.zero, CarController._instance.CarBody.velocity);
 
-        lines = ToField(1);
+        lines = FieldRun.Load("Field1");
         GameHost.Execute("press RedCar(Clone)");
         GameHost.Execute("wait 4");
         Assert.Equal(CarState.DrafCar, CarController._instance.carstate);
         Assert.DoesNotContain(lines, l => l.StartsWith("[store]"));
 
-        lines = ToField(3);
+        lines = FieldRun.Load("Field3");
         Store.SetPaid("FullGame", true);
         GameHost.Execute("press RedCar(Clone)");
         GameHost.Execute("wait 4");

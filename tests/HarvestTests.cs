@@ -51,7 +51,7 @@ public class HarvestTests {
 
     [Fact]
     public void EveryCropSendsItsOwnPickupsAndNormalSpeedComesBackAfterTheField() {
-        foreach (string seed in new[] { "Corn", "Wheat", "Soybean", "Carrot", "Chili", "Cotton", "Saccharum", "Sunflower" }) {
+        foreach (string seed in Prefabs.SeedNames) {
             YellowGetSeed harvester = Harvest(seed);
             CarController car = CarController._instance;
             FieldRun.DriveTo(12);

@@ -7,8 +7,7 @@ public class LandStateTests {
     /// Loads the field of that row; its camera writes row's line of LandState.txt.
     /// </summary>
     static string ToField(int row) {
-        GameHost.Start();
-        GameHost.Execute("load Field" + row);
+        FieldRun.Load("Field" + row);
         return Application.dataPath + "/StreamingAssets/LandState.txt";
     }
 

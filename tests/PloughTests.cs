@@ -57,9 +57,10 @@ public class PloughTests {
 
     [Fact]
     public void EachPloughLaysItsSoilAndTheFinishRecordsItsColourInItsRow() {
-        string[] tools = { "犁工具1", "犁工具2", "犁工具3", "犁工具4", "犁工具5", "犁工具9" };
-        string[] soils = { "RedSoil", "PurpleSoil", "BlueSoil", "GreenSoil", "OrangeSoil", null };
-        string[] lands = { "RedSoilLand", "PurpleSoilLand", "BlueSoilLand", "GreenSoilLand", "OrangeSoilLand", "" };
+        // The red plough is the first test's.
+        string[] tools = { "犁工具2", "犁工具3", "犁工具4", "犁工具5", "犁工具9" };
+        string[] soils = { "PurpleSoil", "BlueSoil", "GreenSoil", "OrangeSoil", null };
+        string[] lands = { "PurpleSoilLand", "BlueSoilLand", "GreenSoilLand", "OrangeSoilLand", "" };
         for (int i = 0; i < tools.Length; i++) {
             int row = i % 4 + 1;
             List<string> lines = FieldRun.Start("Waste", tools[i], row: row);

@@ -3,21 +3,13 @@ using UnityEngine;
 using Xunit;
 
 public class SelectSceneTests {
-    static List<string> ToSelectScene() {
-        GameHost.Start();
-        GameHost.Execute("load SelectScene");
-        List<string> lines = new List<string>();
-        Host.Print = lines.Add;
-        return lines;
-    }
-
     static SeleceLandState Field(int row) {
         return GameObject.Find("Field" + row).GetComponent<SeleceLandState>();
     }
 
     [Fact]
     public void FieldClickStoresWeatherStageAndNameThenLoadsCarAssemblyOnce() {
-        List<string> lines = ToSelectScene();
+        List<string> lines = FieldRun.Load("SelectScene");
         Camera.main.GetComponent<SceneData>().Scene3LandState = "Already";
         GameHost.Execute("load SelectScene");
         Assert.True(Field(1).Waste.activeSelf);
@@ -43,7 +35,7 @@ public class SelectSceneTests {
 
     [Fact]
     public void StoredStagesSurviveASceneLoadAndEachFieldShowsItsOwn() {
-        ToSelectScene();
+        FieldRun.Load("SelectScene");
         SceneData data = Camera.main.GetComponent<SceneData>();
         data.Scene1LandState = "Already";
         data.Scene2LandState = "Pesticide";
@@ -82,7 +74,7 @@ public class SelectSceneTests {
 
     [Fact]
     public void PesticideFieldLoadsPlaneSelect() {
-        ToSelectScene();
+        FieldRun.Load("SelectScene");
         Camera.main.GetComponent<SceneData>().Scene4LandState = "Pesticide";
         GameHost.Execute("load SelectScene");
         GameHost.Execute("click Field4");

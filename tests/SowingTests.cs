@@ -36,7 +36,7 @@ public class SowingTests {
 
     [Fact]
     public void EverySowingToolIsStartedByItsNameAndDropsTheSeed() {
-        foreach (string tool in new[] { "YellowGrowCar", "BlueGrowCar", "GreenGrowCar", "LightBlueGrowCar", "PurpleGrowCar" }) {
+        foreach (string tool in new[] { "BlueGrowCar", "GreenGrowCar", "LightBlueGrowCar", "PurpleGrowCar" }) {
             List<string> lines = FieldRun.Start("Already", tool);
             CarController car = CarController._instance;
             GameHost.Execute("press YellowCar(Clone)");

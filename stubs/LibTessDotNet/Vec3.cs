@@ -1,6 +1,4 @@
 // LibTessDotNet stand-in: declaration only. src/LibTessDotNet/LibTessTypes.cs names it; nothing calls it.
 namespace LibTessDotNet {
-    public struct Vec3 {
-        public float X, Y, Z;
-    }
+    public struct Vec3 { }
 }

@@ -31,7 +31,7 @@ namespace UnityEngine {
         /// <summary>Sends each due event to the animator's object while it is still in that state.</summary>
         internal static void FireEvents() {
             foreach (var e in events.ToArray()) {
-                if (Time.time < e.at - 1e-4f) continue;
+                if (!Host.Due(e.at)) continue;
                 events.Remove(e);
                 if (e.animator != null && e.animator.state == e.state && e.animator.gameObject.activeInHierarchy)
                     e.animator.gameObject.SendMessage(e.function);

@@ -17,14 +17,18 @@ namespace UnityEngine {
         public bool isPlaying { get { return playing && (loop || Time.time < startedAt + clip.length); } }
 
         public void Play() {
-            if (clip == null || !enabled || !gameObject.IsLive) return;
+            if (!Sound(clip)) return;
             playing = true;
             startedAt = Time.time;
-            Host.Print?.Invoke("[sound] " + clip.name);
         }
 
-        public void PlayOneShot(AudioClip clip, float volumeScale) {
-            if (clip != null && enabled && gameObject.IsLive) Host.Print?.Invoke("[sound] " + clip.name);
+        public void PlayOneShot(AudioClip clip, float volumeScale) { Sound(clip); }
+
+        /// <summary>Prints the sound when the source may play; false when it may not.</summary>
+        bool Sound(AudioClip c) {
+            if (c == null || !enabled || !gameObject.IsLive) return false;
+            Host.Print?.Invoke("[sound] " + c.name);
+            return true;
         }
 
         public void Stop() { playing = false; }

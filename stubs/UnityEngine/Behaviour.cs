@@ -12,7 +12,7 @@ namespace UnityEngine {
             set {
                 if (m_Enabled == value) return;
                 m_Enabled = value;
-                if (awoken && gameObject.IsLive && !Host.building) Host.WakeComponent(this);
+                if (awoken) Host.WakeComponent(this);
                 if (!value) Host.Disable(this);
             }
         }

@@ -9,7 +9,6 @@ namespace UnityEngine {
     /// </summary>
     public class Collider2D : Behaviour {
         public bool isTrigger;
-        public Vector2 offset;
 
         /// <summary>Pairs overlapping after the last step, with whether they are trigger pairs.</summary>
         internal static Dictionary<(Collider2D, Collider2D), bool> contacts = new Dictionary<(Collider2D, Collider2D), bool>(Pairs.Same);
@@ -25,7 +24,6 @@ namespace UnityEngine {
             }
         }
 
-        internal Vector2 Center { get { return transform.TransformPoint(offset); } }
         /// <summary>Half the size of the world box around the shape.</summary>
         internal virtual Vector2 Extents { get { return Vector2.zero; } }
 
@@ -39,9 +37,8 @@ namespace UnityEngine {
 
         internal static void StepAll() {
             var shapes = new List<Shape>();
-            foreach (GameObject go in Host.objects)
-                if (go.IsLive) foreach (Component k in go.components)
-                    if (k is Collider2D c && c.enabled && !c.destroyed) shapes.Add(new Shape { c = c, center = c.Center, ext = c.Extents, body = c.attachedRigidbody });
+            foreach (Collider2D c in Host.Live<Collider2D>())
+                if (c.enabled) shapes.Add(new Shape { c = c, center = c.transform.position, ext = c.Extents, body = c.attachedRigidbody });
             shapes.Sort((a, b) => (a.center.x - a.ext.x).CompareTo(b.center.x - b.ext.x));
             var now = new Dictionary<(Collider2D, Collider2D), bool>(Pairs.Same);
             for (int i = 0; i < shapes.Count; i++) {

@@ -2,9 +2,8 @@
 namespace UnityEngine {
     /// <summary>The other side of a collision.</summary>
     public class Collision2D {
-        internal Collision2D(Collider2D other) { collider = other; }
+        internal Collision2D(Collider2D other) { gameObject = other.gameObject; }
 
-        public Collider2D collider { get; }
-        public GameObject gameObject { get { return collider.gameObject; } }
+        public GameObject gameObject { get; }
     }
 }

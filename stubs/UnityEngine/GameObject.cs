@@ -30,9 +30,6 @@ namespace UnityEngine {
         internal bool IsLive { get { return !destroyed && activeInHierarchy && !IsAsset; } }
 
         public Rigidbody2D rigidbody2D { get { return GetComponent<Rigidbody2D>(); } }
-        public Renderer renderer { get { return GetComponent<Renderer>(); } }
-
-        public bool CompareTag(string tag) { return this.tag == tag; }
 
         public void SetActive(bool value) {
             if (activeSelf == value) return;
@@ -48,7 +45,7 @@ namespace UnityEngine {
             c.gameObject = this;
             components.Add(c);
             if (c is ParticleSystem && GetComponent<Renderer>() == null) AddComponent(typeof(Renderer));
-            if (IsLive && !Host.building) Host.WakeComponent(c);
+            Host.WakeComponent(c);
             return c;
         }
 
@@ -68,9 +65,7 @@ namespace UnityEngine {
             return all.Length > 0 ? all[0] : default(T);
         }
 
-        public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive) {
+        public T[] GetComponentsInChildren<T>(bool includeInactive = false) {
             var list = new List<T>();
             Collect(transform, includeInactive, list);
             return list.ToArray();

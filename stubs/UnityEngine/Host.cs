@@ -11,17 +11,15 @@ namespace UnityEngine {
     public static class Host {
         /// <summary>Called with the scene name when a scene loads, after the old scene's objects are gone.</summary>
         public static Action<string> BuildScene;
-        /// <summary>Every line the engine prints: sounds, scene loads, Debug.Log, errors in scripts.</summary>
+        /// <summary>Every line the engine prints: sounds, scene loads, print, errors in scripts.</summary>
         public static Action<string> Print = Console.WriteLine;
         /// <summary>Raised by Reset, for the other stand-ins of this assembly that keep state.</summary>
         internal static event Action Resetting;
 
-        internal class InvokeCall { public MonoBehaviour target; public string method; public float time; }
-
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly Dictionary<string, Object> assets = new Dictionary<string, Object>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-        internal static readonly List<InvokeCall> invokes = new List<InvokeCall>();
+        internal static readonly List<(MonoBehaviour target, string method, float time)> invokes = new List<(MonoBehaviour, string, float)>();
         internal static readonly List<(Object obj, float time)> destroys = new List<(Object, float)>();
         internal static bool building, inFrame;
         internal static string pendingLoad;
@@ -37,7 +35,7 @@ namespace UnityEngine {
             inFrame = true;
             frame++;
             try {
-                foreach (MonoBehaviour m in Scripts()) {
+                foreach (MonoBehaviour m in Live<MonoBehaviour>()) {
                     if (m.started || !Runs(m)) continue;
                     m.started = true;
                     if (Call(m, "Start") is IEnumerator routine) m.StartCoroutine(routine);
@@ -48,16 +46,12 @@ namespace UnityEngine {
                 Resume(true);
                 Each("Update");
                 Resume(false);
-                foreach (InvokeCall i in invokes.ToArray()) {
-                    if (Time.time < i.time - 1e-4f || !invokes.Remove(i)) continue;
-                    if (!i.target.destroyed) Call(i.target, i.method);
-                }
+                foreach (var i in invokes.ToArray())
+                    if (Due(i.time) && invokes.Remove(i) && !i.target.destroyed) Call(i.target, i.method);
                 Animator.FireEvents();
                 Each("LateUpdate");
                 Renderer.CheckVisibility();
-                var due = destroys.FindAll(d => Time.time >= d.time - 1e-4f);
-                destroys.RemoveAll(d => Time.time >= d.time - 1e-4f);
-                foreach (var d in due) DestroyNow(d.obj);
+                foreach (var d in destroys.ToArray()) if (Due(d.time) && destroys.Remove(d)) DestroyNow(d.obj);
             } finally {
                 inFrame = false;
             }
@@ -84,19 +78,15 @@ namespace UnityEngine {
             return go;
         }
 
-        /// <summary>Destroys every object, forgets assets, prefs, saved files, waits and time.</summary>
+        /// <summary>Destroys every object, forgets assets, saved files, waits and time.</summary>
         public static void Reset() {
-            foreach (GameObject go in objects) {
-                go.destroyed = true;
-                foreach (Component c in go.components) c.destroyed = true;
-            }
+            MarkDestroyed(objects);
             objects.Clear();
             assets.Clear();
             coroutines.Clear();
             invokes.Clear();
             destroys.Clear();
             Collider2D.contacts.Clear();
-            PlayerPrefs.DeleteAll();
             Application.DeleteData();
             Application.loadedLevelName = "";
             Random.Seed();
@@ -123,17 +113,21 @@ namespace UnityEngine {
                 if (go.IsLive) foreach (Component c in go.components.ToArray()) WakeComponent(c);
         }
 
-        static List<MonoBehaviour> Scripts() {
-            var list = new List<MonoBehaviour>();
+        /// <summary>The components of type T on live objects, in scene order.</summary>
+        internal static List<T> Live<T>() {
+            var list = new List<T>();
             foreach (GameObject go in objects)
-                if (go.IsLive) foreach (Component c in go.components) if (c is MonoBehaviour m) list.Add(m);
+                if (go.IsLive) foreach (Component c in go.components) if (c is T t && !c.destroyed) list.Add(t);
             return list;
         }
+
+        /// <summary>Whether game time has reached that time (within rounding).</summary>
+        internal static bool Due(float time) { return Time.time >= time - 1e-4f; }
 
         static bool Runs(MonoBehaviour m) { return !m.destroyed && m.awoken && m.enabled && m.gameObject.IsLive; }
 
         static void Each(string message) {
-            foreach (MonoBehaviour m in Scripts()) if (m.started && Runs(m)) Call(m, message);
+            foreach (MonoBehaviour m in Live<MonoBehaviour>()) if (m.started && Runs(m)) Call(m, message);
         }
 
         static void Resume(bool fixedStep) {
@@ -144,7 +138,7 @@ namespace UnityEngine {
                 bool ready;
                 if (c.wait is WaitForFixedUpdate) ready = fixedStep && c.tick < tick;
                 else if (fixedStep) ready = false;
-                else if (c.wait is WaitForSeconds) ready = c.frame < frame && Time.time >= c.resumeAt - 1e-4f;
+                else if (c.wait is WaitForSeconds) ready = c.frame < frame && Due(c.resumeAt);
                 else if (c.wait is Coroutine inner) ready = inner.done;
                 else ready = c.frame < frame;
                 if (ready) Step(c);
@@ -182,13 +176,13 @@ namespace UnityEngine {
 
         /// <summary>Awake (first time) and OnEnable for the components of a newly active object and its children.</summary>
         internal static void Wake(GameObject go) {
-            if (building || !go.IsLive) return;
+            if (!go.IsLive) return;
             foreach (Component c in go.components.ToArray()) WakeComponent(c);
             foreach (Transform t in go.transform.children.ToArray()) if (t.gameObject.activeSelf) Wake(t.gameObject);
         }
 
         internal static void WakeComponent(Component c) {
-            if (c.destroyed || !c.gameObject.IsLive) return;
+            if (building || c.destroyed || !c.gameObject.IsLive) return;
             if (!c.awoken) {
                 c.awoken = true;
                 if (c is MonoBehaviour m) Call(m, "Awake");
@@ -228,24 +222,22 @@ namespace UnityEngine {
         }
 
         static void DestroyTree(GameObject go) {
-            var all = new List<GameObject>();
-            Collect(go.transform, all);
+            GameObject[] all = Array.ConvertAll(go.GetComponentsInChildren<Transform>(true), t => t.gameObject);
             foreach (GameObject g in all)
                 if (g.IsLive) foreach (Component c in g.components.ToArray()) if (c is Behaviour b) Disable(b);
             foreach (GameObject g in all)
                 foreach (Component c in g.components.ToArray()) if (c is MonoBehaviour m && m.awoken) Call(m, "OnDestroy");
             go.transform.parentT?.children.Remove(go.transform);
             go.transform.parentT = null;
+            MarkDestroyed(all);
+            objects.RemoveAll(g => g.destroyed);
+        }
+
+        static void MarkDestroyed(IEnumerable<GameObject> all) {
             foreach (GameObject g in all) {
                 g.destroyed = true;
                 foreach (Component c in g.components) c.destroyed = true;
             }
-            objects.RemoveAll(g => g.destroyed);
-        }
-
-        static void Collect(Transform t, List<GameObject> all) {
-            all.Add(t.gameObject);
-            foreach (Transform child in t.children) Collect(child, all);
         }
 
         /// <summary>Calls the method on every script of the object, disabled ones too.</summary>

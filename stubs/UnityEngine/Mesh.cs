@@ -1,4 +1,4 @@
-// Unity stand-in: Mesh, declaration only (src/Spine's mesh generator interfaces name it; nothing calls it).
+// Engine stand-in: UnityEngine.Mesh, declaration only (src/Spine's mesh generator interfaces name it; nothing calls it).
 namespace UnityEngine {
     public class Mesh : Object { }
 }

@@ -8,7 +8,8 @@ namespace UnityEngine {
     public class MonoBehaviour : Behaviour {
         internal bool started;
 
-        public static void print(object message) { Debug.Log(message); }
+        /// <summary>Prints the message through Host.Print.</summary>
+        public static void print(object message) { Host.Print?.Invoke(message == null ? "Null" : message.ToString()); }
 
         /// <summary>Runs the routine to its first yield now, then on from the frame loop.</summary>
         public Coroutine StartCoroutine(IEnumerator routine) { return StartCoroutine(routine, null); }
@@ -37,7 +38,7 @@ namespace UnityEngine {
 
         /// <summary>Calls the method of that name after time seconds.</summary>
         public void Invoke(string methodName, float time) {
-            Host.invokes.Add(new Host.InvokeCall { target = this, method = methodName, time = Time.time + time });
+            Host.invokes.Add((this, methodName, Time.time + time));
         }
     }
 }

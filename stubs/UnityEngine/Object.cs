@@ -32,13 +32,8 @@ namespace UnityEngine {
 
         public static bool operator !=(Object a, Object b) { return !(a == b); }
 
-        public static implicit operator bool(Object o) { return !(o == null); }
-
-        /// <summary>Destroys the object at the end of the current frame.</summary>
-        public static void Destroy(Object obj) { Destroy(obj, 0f); }
-
         /// <summary>Destroys the object at the end of the frame after t seconds.</summary>
-        public static void Destroy(Object obj, float t) {
+        public static void Destroy(Object obj, float t = 0f) {
             if (obj == null) return;
             Host.destroys.Add((obj, Time.time + t));
         }
@@ -51,11 +46,8 @@ namespace UnityEngine {
 
         /// <summary>The first live component of type T in the scene (active objects only).</summary>
         public static T FindObjectOfType<T>() where T : Object {
-            foreach (GameObject go in Host.objects.ToArray()) {
-                if (!go.IsLive) continue;
-                foreach (Component c in go.components) if (c is T t && !c.destroyed) return t;
-            }
-            return null;
+            List<T> all = Host.Live<T>();
+            return all.Count > 0 ? all[0] : null;
         }
 
         public static Object Instantiate(Object original) { return Clone(original, null, null); }

@@ -19,18 +19,14 @@ namespace UnityEngine {
         public bool isPlaying { get { return playing && (loop || Time.time < startedAt + 5f); } }
         public bool isStopped { get { return !isPlaying; } }
 
-        public void Play() { Play(true); }
-
-        public void Play(bool withChildren) {
+        public void Play(bool withChildren = true) {
             foreach (ParticleSystem ps in Systems(withChildren)) {
                 ps.playing = true;
                 ps.startedAt = Time.time;
             }
         }
 
-        public void Stop() { Stop(true); }
-
-        public void Stop(bool withChildren) {
+        public void Stop(bool withChildren = true) {
             foreach (ParticleSystem ps in Systems(withChildren)) ps.playing = false;
         }
 

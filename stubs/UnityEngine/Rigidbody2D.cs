@@ -24,15 +24,9 @@ namespace UnityEngine {
         float inertia {
             get {
                 float i = 0f;
-                Vector3 s = transform.lossyScale;
                 foreach (Collider2D c in GetComponents<Collider2D>()) {
-                    if (c is CircleCollider2D circle) {
-                        float r = circle.radius * Math.Max(Math.Abs(s.x), Math.Abs(s.y));
-                        i += mass * r * r / 2f;
-                    } else if (c is BoxCollider2D box) {
-                        float w = box.size.x * s.x, h = box.size.y * s.y;
-                        i += mass * (w * w + h * h) / 12f;
-                    }
+                    Vector2 e = c.Extents;
+                    i += c is CircleCollider2D ? mass * e.x * e.x / 2f : mass * (e.x * e.x + e.y * e.y) / 3f;
                 }
                 return i > 0f ? i : mass;
             }
@@ -43,8 +37,7 @@ namespace UnityEngine {
         public void AddTorque(float torque) { this.torque += torque; }
 
         internal static void StepAll(float dt) {
-            foreach (GameObject go in Host.objects.ToArray())
-                if (go.IsLive) foreach (Rigidbody2D body in go.GetComponents<Rigidbody2D>()) body.Step(dt);
+            foreach (Rigidbody2D body in Host.Live<Rigidbody2D>()) body.Step(dt);
         }
 
         void Step(float dt) {

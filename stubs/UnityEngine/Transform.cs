@@ -67,7 +67,7 @@ namespace UnityEngine {
         public void Translate(Vector3 translation) { position += rotation * translation; }
 
         /// <summary>The child at that path ("A/B"), active or not.</summary>
-        public Transform Find(string name) {
+        public Transform FindChild(string name) {
             Transform t = this;
             foreach (string part in name.Split('/')) {
                 t = t.children.Find(c => c.name == part);
@@ -75,7 +75,5 @@ namespace UnityEngine {
             }
             return t;
         }
-
-        public Transform FindChild(string name) { return Find(name); }
     }
 }
