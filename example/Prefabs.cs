@@ -130,7 +130,7 @@ public static class Prefabs {
 
     /// <summary>Puts the tractor and all its parts on the Car layer the bridges and the left border test.</summary>
     static void CarLayer(Transform t) {
-        t.gameObject.layer = LayerEnum.Car;
+        t.gameObject.layer = (int)LayerEnum.Car;
         for (int i = 0; i < t.childCount; i++) {
             CarLayer(t.GetChild(i));
         }

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// The game's root. The managers are made on first use and kept across scene loads on the "App"
-/// object; once that object is gone (Host.Reset) the next access makes all of them anew.
+/// object; once that object is gone the next access makes all of them anew.
 /// </summary>
 public static class App {
     static GameObject _root;

@@ -2,7 +2,8 @@ using UnityEngine;
 
 /// <summary>
 /// The tractor. Each fixed step its state decides the drive on CarBody; the player sets the
-/// state by pressing and dragging the car.
+/// state by pressing and dragging the car. A car stopped by CarStop takes no press or drag until a
+/// game script hands it back by setting another state.
 /// </summary>
 public class CarController : MonoBehaviour {
     public static CarController _instance;
@@ -30,6 +31,11 @@ public class CarController : MonoBehaviour {
     /// </summary>
     public bool IsBeLeft;
 
+    /// <summary>
+    /// Set by CarStop: the idle car then stays out of the player's hand.
+    /// </summary>
+    bool IsStop;
+
     void Awake() {
         _instance = this;
         if (CarBody == null) {
@@ -38,9 +44,10 @@ public class CarController : MonoBehaviour {
     }
 
     void Start() {
-        // The tool attached in CarAssembly is the one shown and working.
+        // The tool attached in CarAssembly is the one shown and working; the assembly (Transfer)
+        // itself starts bare.
         ToolsShow ts = GetComponentInChildren<ToolsShow>();
-        if (ts != null) {
+        if (ts != null && FindObjectOfType<Transfer>() == null) {
             ts.ToolShow(App.MgrData.ToolName);
         }
     }
@@ -64,11 +71,12 @@ public class CarController : MonoBehaviour {
     }
 
     /// <summary>
-    /// Stops the body and leaves the car idle.
+    /// Stops the body and leaves the car idle, out of the player's hand.
     /// </summary>
     public void CarStop() {
         CarBody.velocity = Vector2.zero;
         carstate = CarState.Idel;
+        IsStop = true;
     }
 
     /// <summary>
@@ -79,7 +87,7 @@ public class CarController : MonoBehaviour {
     }
 
     bool InPlayerHand() {
-        return carstate != CarState.AutoMove && carstate != CarState.LoseControl && carstate != CarState.GrowSeed;
+        return !(IsStop && carstate == CarState.Idel) && carstate != CarState.AutoMove && carstate != CarState.LoseControl && carstate != CarState.GrowSeed;
     }
 
     void OnPress(bool isPress) {

@@ -1,9 +1,9 @@
 /// <summary>
 /// Layer numbers of the project.
 /// </summary>
-public static class LayerEnum {
+public enum LayerEnum {
     /// <summary>
     /// The tractor's layer.
     /// </summary>
-    public const int Car = 8;
+    Car = 8,
 }

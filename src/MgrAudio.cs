@@ -39,15 +39,4 @@ public class MgrAudio : MonoBehaviour {
         _shot.pitch = pitch;
         _shot.PlayOneShot(Resources.Load<AudioClip>("Audio/" + clip), volume);
     }
-
-    /// <summary>
-    /// Called by MgrLevel before a scene load: the old scene's sounds, loops too, end there, and
-    /// their sources become free for reuse.
-    /// </summary>
-    internal void StopAll() {
-        foreach (AudioSource s in GetComponents<AudioSource>()) {
-            s.Stop();
-            s.loop = false;
-        }
-    }
 }

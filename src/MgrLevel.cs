@@ -20,7 +20,11 @@ public class MgrLevel : MonoBehaviour {
 
     IEnumerator LoadLater(string scene, float time) {
         yield return new WaitForSeconds(time);
-        App.MgrAudio.StopAll();
+        // The old scene's sounds, loops too, end here, and their sources become free for reuse.
+        foreach (AudioSource s in App.MgrAudio.GetComponents<AudioSource>()) {
+            s.Stop();
+            s.loop = false;
+        }
         Application.LoadLevel(scene);
         // The load happens at the end of this frame; calls stay ignored until the next one.
         yield return new WaitForFixedUpdate();

@@ -9,18 +9,19 @@ public class MgrTool : MonoBehaviour {
     const float ShakeTime = 0.3f;
 
     /// <summary>
-    /// Shakes the object sideways for 0.3 s (the callers' delay is always 0). The shake is added
-    /// to the position step by step, so it does not fight a move that runs at the same time.
+    /// Shakes the object sideways for 0.3 s after delay. The shake is added to the position step
+    /// by step, so it does not fight a move that runs at the same time.
     /// </summary>
     public void TweenShake(GameObject go, float delay = 0f) {
-        StartCoroutine(Shake(go.transform));
+        StartCoroutine(Shake(go.transform, delay));
     }
 
     public void YieldMethod(float delay, Action action) {
         StartCoroutine(Yield(delay, action));
     }
 
-    IEnumerator Shake(Transform t) {
+    IEnumerator Shake(Transform t, float delay) {
+        yield return new WaitForSeconds(delay);
         float x = 0;
         for (float time = 0; time < ShakeTime; time += Time.deltaTime) {
             if (t == null) {

@@ -4,10 +4,12 @@ using Xunit;
 
 public class CarAssemblyTests {
     /// <summary>
-    /// From the field selection into the car assembly for Field1, tools placed and pressable.
+    /// From the field selection into the car assembly for Field1, tools placed and pressable; the
+    /// last round's harvester is still the stored tool.
     /// </summary>
     static List<string> ToCarAssembly() {
         List<string> lines = FieldRun.Load("SelectScene");
+        App.MgrData.ToolName = "YellowGetSeedCar";
         GameHost.Execute("click Field1");
         GameHost.Execute("wait 2");
         GameHost.Execute("wait 0.5");
@@ -39,6 +41,7 @@ public class CarAssemblyTests {
     [Fact]
     public void FreeToolAttachesLockedToolGoesBackAndGoDrivesIntoTheField() {
         List<string> lines = ToCarAssembly();
+        Assert.Empty(Shown());
         Attach("犁工具2", 0.5f);
         Assert.Contains("[store] FullGame: not paid", lines);
         Assert.Empty(Shown());

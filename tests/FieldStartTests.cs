@@ -57,7 +57,12 @@ public class FieldStartTests {
         GameHost.Execute("wait 0.2");
         Assert.Contains("[store] FullGame: not paid", lines);
         Assert.Equal(CarState.Idel, CarController._instance.carstate);
-        Assert.Equal(Vector2.zero, CarController._instance.CarBody.velocity);
+        // The refusal holds: a press or a drag leaves the tractor where it stopped.
+        Vector3 stop = CarController._instance.transform.position;
+        GameHost.Execute("press RedCar(Clone)");
+        GameHost.Execute("drag RedCar(Clone) 1 0");
+        GameHost.Execute("wait 1");
+        Assert.Equal(stop, CarController._instance.transform.position);
 
         lines = FieldRun.Load("Field1");
         GameHost.Execute("press RedCar(Clone)");

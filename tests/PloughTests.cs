@@ -126,17 +126,17 @@ public class PloughTests {
     }
 
     [Fact]
-    public void TheFinishPlaysOneVictoryEvenOnASecondContact() {
+    public void TheFinishStopsTheTractorForGoodAndPlaysOneVictory() {
         List<string> lines = FieldRun.Start("Waste", "犁工具1");
         CarController car = CarController._instance;
         FieldRun.DriveTo(39);
         Assert.True(FieldRun.Until(() => car.carstate == CarState.Idel, 1));
+        Vector3 stop = car.transform.position;
         GameHost.Execute("press RedCar(Clone)");
         GameHost.Execute("wait 0.5");
         GameHost.Execute("drag RedCar(Clone) -1 0");
         GameHost.Execute("wait 1");
-        Assert.InRange(car.transform.position.x, 30f, 39f);
-        Assert.True(car.CarBody.velocity.x < 0);
+        Assert.Equal(stop, car.transform.position);
         Assert.Single(lines.FindAll(l => l == "[sound] end_cheers"));
         int victories = 0;
         for (int i = 0; i < Camera.main.transform.childCount; i++) {
