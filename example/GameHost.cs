@@ -1,10 +1,11 @@
 // Console host: builds the scenes the game loads and hands typed input to the objects as NGUI does.
 using System.Globalization;
+using System.Reflection;
 using UnityEngine;
 
 /// <summary>
 /// Starts the game and runs the typed commands: wait S, click/press/release NAME, drag NAME DX DY,
-/// load SCENE, where NAME, quit.
+/// load SCENE, where NAME, stage N STAGE [SEED], quit.
 /// </summary>
 public static class GameHost {
     /// <summary>
@@ -71,6 +72,12 @@ public static class GameHost {
                     return true;
                 }
                 break;
+            case "stage":
+                if ((words.Length == 3 || words.Length == 4) && words[1].Length == 1 && words[1][0] >= '1' && words[1][0] <= '4') {
+                    Stage(words[1], words[2], words.Length == 4 ? words[3] : null);
+                    return true;
+                }
+                break;
             case "click":
             case "press":
             case "release":
@@ -86,12 +93,31 @@ public static class GameHost {
                 }
                 break;
         }
-        Host.Print("unknown command: " + line.Trim() + " (wait S, click/press/release NAME, drag NAME DX DY, load SCENE, where NAME, quit)");
+        Host.Print("unknown command: " + line.Trim() + " (wait S, click/press/release NAME, drag NAME DX DY, load SCENE, where NAME, stage N STAGE [SEED], quit)");
         return true;
     }
 
     static bool Number(string word, out float value) {
         return float.TryParse(word, NumberStyles.Float, CultureInfo.InvariantCulture, out value);
+    }
+
+    /// <summary>
+    /// Stores field row's stage, and the seed if given, as the scene's SceneData holds them (a scene
+    /// without one gets one for this) and prints them back: the plane's flight that leads a field to
+    /// harvest is not in this code.
+    /// </summary>
+    static void Stage(string row, string stage, string seed) {
+        SceneData data = Object.FindObjectOfType<SceneData>();
+        if (data == null) {
+            data = Build.Add<SceneData>(Build.Go("SceneData"));
+        }
+        PropertyInfo state = typeof(SceneData).GetProperty("Scene" + row + "LandState");
+        PropertyInfo seedName = typeof(SceneData).GetProperty("Scene" + row + "SeedName");
+        state.SetValue(data, stage);
+        if (seed != null) {
+            seedName.SetValue(data, seed);
+        }
+        Host.Print("Field" + row + ": " + state.GetValue(data) + ", seed " + seedName.GetValue(data));
     }
 
     /// <summary>
