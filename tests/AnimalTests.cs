@@ -63,10 +63,11 @@ public class AnimalTests {
         Vector3 sheepHome = cowHome + new Vector3(-2, 0.3f, 0);
         GameHost.Execute("click Cow");
         GameHost.Execute("click Sheep");
-        Assert.True(FieldRun.Until(() => Near(cow.transform, GameObject.Find("CowStall").transform.position), 15));
-        // The cow is sent back 6 to 8 s later, the sheep sleeps 5 to 8 s in its stall first.
-        Assert.False(FieldRun.Until(() => cow.IsBackRoom, 5.9f));
-        Assert.True(FieldRun.Until(() => cow.IsBackRoom, 2.2f));
+        Vector3 stall = GameObject.Find("CowStall").transform.position;
+        Assert.True(FieldRun.Until(() => Near(cow.transform, stall), 15));
+        // The cow leaves its stall 6 to 8 s later, the sheep sleeps 5 to 8 s in its stall first.
+        Assert.False(FieldRun.Until(() => !Near(cow.transform, stall), 5.9f));
+        Assert.True(FieldRun.Until(() => !Near(cow.transform, stall), 2.2f));
         Assert.True(InStall(sheep));
         Assert.True(FieldRun.Until(() => Near(cow.transform, cowHome), 15));
         Assert.True(FieldRun.Until(() => Near(sheep, sheepHome), 15));

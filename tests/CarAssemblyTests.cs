@@ -44,6 +44,7 @@ public class CarAssemblyTests {
         Assert.Empty(Shown());
         Attach("犁工具2", 0.5f);
         Assert.Contains("[store] FullGame: not paid", lines);
+        Assert.DoesNotContain("[sound] welding_short", lines);
         Assert.Empty(Shown());
         Assert.Null(GameObject.Find("GO"));
         Assert.Equal(new Vector3(-3, -4, 0), GameObject.Find("Tools/犁工具2").transform.position);
@@ -56,6 +57,7 @@ public class CarAssemblyTests {
         GameHost.Execute("click GO");
         Assert.Equal(CarState.Idel, CarController._instance.carstate);
         GameHost.Execute("wait 1");
+        GameHost.Execute("press Tractor");
         Assert.Equal(CarState.AutoMove, CarController._instance.carstate);
         GameHost.Execute("wait 8");
         Assert.Equal("Field1", Application.loadedLevelName);

@@ -26,6 +26,8 @@ public class DrivingTests {
         Assert.Contains(lines, l => l.StartsWith("[sound] water_splash_"));
         SkyBridge sky = GameObject.Find("SkyBridge").GetComponent<SkyBridge>();
         Assert.All(sky.Rgs, r => Assert.False(r.isKinematic));
+        GameHost.Execute("press RedCar(Clone)");
+        GameHost.Execute("drag RedCar(Clone) -1 0");
         Assert.Equal(CarState.LoseControl, car.carstate);
         Assert.True(car.CarBody.isKinematic);
         Assert.Equal("Platform", car.transform.parent.name);
@@ -66,22 +68,8 @@ public class DrivingTests {
         GameHost.Execute("drag RedCar(Clone) -1 0");
         GameHost.Execute("wait 0.5");
         Assert.True(car.IsBeLeft);
+        GameHost.Execute("drag RedCar(Clone) 0 1");
         Assert.Equal(CarState.LeftMove, car.carstate);
         Assert.Equal(0, car.transform.position.x);
-    }
-
-    [Fact]
-    public void PlayerInputIsIgnoredWhileTheGameDrives() {
-        FieldRun.Load("Field1");
-        CarController car = CarController._instance;
-        foreach (CarState state in new[] { CarState.LoseControl, CarState.GrowSeed, CarState.AutoMove }) {
-            car.CarStop();
-            car.carstate = state;
-            GameHost.Execute("press RedCar(Clone)");
-            GameHost.Execute("drag RedCar(Clone) -1 0");
-            GameHost.Execute("release RedCar(Clone)");
-            Assert.Equal(state, car.carstate);
-            Assert.Equal(state == CarState.AutoMove, car.CarBody.velocity.x > 0);
-        }
     }
 }

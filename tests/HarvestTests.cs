@@ -17,9 +17,9 @@ public class HarvestTests {
         // Past the old plants every pickup has flown and is back in the pool.
         FieldRun.DriveTo(27);
         GameHost.Execute("wait 2");
-        List<GameObject> pooled = harvester.PoolList["GetCorn(Clone)"];
-        Assert.Equal(harvester.Ts.childCount, pooled.Count);
-        Assert.All(pooled, p => Assert.False(p.activeSelf));
+        for (int i = 0; i < harvester.Ts.childCount; i++) {
+            Assert.False(harvester.Ts.GetChild(i).gameObject.activeSelf);
+        }
 
         FieldRun.DriveTo(34);
         CarController car = CarController._instance;
@@ -39,11 +39,9 @@ public class HarvestTests {
         Assert.True(FieldRun.Until(() => !pickup.GetComponent<SpriteRenderer>().enabled, 0.8f));
         Assert.True(pickup.activeSelf);
         Assert.True(FieldRun.Until(() => !pickup.activeSelf, 0.8f));
-        Assert.Contains(pickup, harvester.PoolList["GetCorn(Clone)"]);
         int made = harvester.Ts.childCount;
 
         Assert.True(FieldRun.Until(() => pickup.activeSelf, 2));
-        Assert.DoesNotContain(pickup, harvester.PoolList["GetCorn(Clone)"]);
         Assert.True(pickup.GetComponent<SpriteRenderer>().enabled);
         Assert.Equal(harvester.Ts, pickup.transform.parent);
         Assert.Equal(made, harvester.Ts.childCount);

@@ -4,28 +4,28 @@ using Xunit;
 
 public class LandStateTests {
     /// <summary>
-    /// Loads the field of that row; its camera writes row's line of LandState.txt.
+    /// Sows Field1 to its finish with the record in Text mode, as a scene authored so has it, from
+    /// LandState.txt holding before (null: no file); returns the file's lines after.
     /// </summary>
-    static string ToField(int row) {
-        FieldRun.Load("Field" + row);
-        return Application.dataPath + "/StreamingAssets/LandState.txt";
-    }
-
-    [Fact]
-    public void MissingFileIsCreatedAndTheRowGoesRoundTheStages() {
-        string path = ToField(3);
-        Assert.False(File.Exists(path));
-        foreach (string stage in new[] { "Already", "Pesticide", "harvest", "Waste", "Already" }) {
-            CamereaTest._instance.WriteLandState();
-            Assert.Equal(new[] { "Waste", "Waste", stage, "Waste" }, File.ReadAllLines(path));
+    static string[] SowInTextMode(string[] before) {
+        FieldRun.Start("Already", "YellowGrowCar");
+        string path = Application.dataPath + "/StreamingAssets/LandState.txt";
+        if (before != null) {
+            File.WriteAllLines(path, before);
         }
+        Object.FindObjectOfType<SoilParentPosRecord>().recoremodel = SoilParentPosRecord.RecoreMode.Text;
+        GameHost.Execute("press YellowCar(Clone)");
+        GameHost.Execute("wait 3");
+        GameHost.Execute("click Wheat");
+        GameHost.Execute("wait 0.5");
+        FieldRun.DriveTo(39);
+        GameHost.Execute("wait 1");
+        return File.ReadAllLines(path);
     }
 
     [Fact]
-    public void UnknownTextBecomesWasteAndOnlyTheRowIsRewritten() {
-        string path = ToField(2);
-        File.WriteAllLines(path, new[] { "harvest", "Weeds", "Already", "Pesticide" });
-        CamereaTest._instance.WriteLandState();
-        Assert.Equal(new[] { "harvest", "Waste", "Already", "Pesticide" }, File.ReadAllLines(path));
+    public void TheFinishCreatesTheFileAdvancesItsRowAndTurnsUnknownTextToWaste() {
+        Assert.Equal(new[] { "Already", "Waste", "Waste", "Waste" }, SowInTextMode(null));
+        Assert.Equal(new[] { "Waste", "harvest", "Weeds", "Already" }, SowInTextMode(new[] { "Weeds", "harvest", "Weeds", "Already" }));
     }
 }

@@ -46,7 +46,7 @@ public class PloughTests {
         Assert.Equal(laid + 1, soil.childCount);
         Assert.Equal(6f, car.MaxSpeed);
         Assert.Equal(30f, car.MaxForce);
-        Assert.Contains("[sound] tractor_speed_up", lines);
+        Assert.Single(lines.FindAll(l => l == "[sound] tractor_speed_up"));
 
         FieldRun.DriveTo(12);
         Assert.Equal(4f, car.MaxSpeed);

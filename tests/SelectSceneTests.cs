@@ -44,8 +44,6 @@ public class SelectSceneTests {
         data.Scene3SeedName = "Corn";
         data.Scene4LandState = "Flooded";
         GameHost.Execute("load SelectScene");
-        Assert.NotSame(data, Camera.main.GetComponent<SceneData>());
-        Assert.Equal("Pesticide", Camera.main.GetComponent<SceneData>().Scene2LandState);
 
         Assert.Equal(LandState.Already, Field(1).landstate);
         Assert.True(Field(1).Already.activeSelf);

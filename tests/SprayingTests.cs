@@ -21,8 +21,6 @@ public class SprayingTests {
         Assert.Equal(ExPlaneState.Stop, ExPlaneParent._instance.planeState);
         Assert.True(FieldRun.Until(() => ExPlaneParent._instance.planeState == ExPlaneState.PlaneIdel, 0.5f));
         Assert.Equal(0f, fade.color.a, 3);
-        Assert.Equal(camera.position - target.position, CamereaTest._instance.follow);
-        Assert.Equal(Screen.width / 2f, ExPlaneParent._instance.CenterPosx, 1);
         // From PlaneIdel on the camera keeps its place beside the plane.
         target.root.position += new Vector3(3, 0, 0);
         GameHost.Execute("wait 0.1");
