@@ -13,6 +13,10 @@ public static class TitleScene {
         TitleCar titleCar = Make.Add<TitleCar>(car);
         titleCar.MaxSpeed = 8;
         titleCar.CarBody = Make.Add<Rigidbody2D>(car);
+        // The wheels' torque pushes the car by 2000 each (a third above speed 5); the mass keeps a step's gain
+        // small and the drag, the ground's friction, slows the car to the plough's cap.
+        titleCar.CarBody.mass = 100;
+        titleCar.CarBody.drag = 1;
         titleCar.Wheels = new Rigidbody2D[2];
         for (int i = 0; i < 2; i++) {
             GameObject wheel = Make.Go("Wheel" + (i + 1), car.transform, i == 0 ? -1 : 1, -0.6f);
@@ -38,7 +42,7 @@ public static class TitleScene {
 
         Marker("SpwanSoil", 6);
         Marker("StopSpwanSoil", 24);
-        GameObject soilParent = Make.Go("SoilParent", null, 30, 0);
+        GameObject soilParent = Make.Go("SoilParent", null, 30, 1);
         Make.Trigger<BoxCollider2D>(soilParent);
         Make.Add<TitleSoilParent>(soilParent);
 

@@ -1,4 +1,4 @@
-// Engine stand-in: UnityEngine.Rigidbody2D, a plain body: velocity, forces, torque and drag, no gravity or collision response.
+// Engine stand-in: UnityEngine.Rigidbody2D, a plain body: velocity, forces, torque and drag, no gravity or collision response; a wheel (a circle body right under another body) rolls that body along level ground: its torque pushes it by -torque/radius.
 using System;
 
 namespace UnityEngine {
@@ -34,7 +34,13 @@ namespace UnityEngine {
 
         public void AddForce(Vector2 force) { this.force += force; }
 
-        public void AddTorque(float torque) { this.torque += torque; }
+        /// <summary>On a wheel, also pushes the body above it by -torque/radius along x.</summary>
+        public void AddTorque(float torque) {
+            this.torque += torque;
+            CircleCollider2D wheel = GetComponent<CircleCollider2D>();
+            Rigidbody2D body = transform.parent?.GetComponent<Rigidbody2D>();
+            if (wheel != null && body != null) body.AddForce(new Vector2(-torque / wheel.Extents.x, 0f));
+        }
 
         internal static void StepAll(float dt) {
             foreach (Rigidbody2D body in Host.Live<Rigidbody2D>()) body.Step(dt);
