@@ -57,19 +57,19 @@ public class AnimalTests {
     [Fact]
     public void CowAndSheepComeBackFromTheShedByThemselves() {
         FieldRun.Start("Waste", null);
-        CowAnimation cow = GameObject.Find("Cow").GetComponent<CowAnimation>();
+        Transform cow = GameObject.Find("Cow").transform;
         Transform sheep = GameObject.Find("Sheep").transform;
-        Vector3 cowHome = cow.transform.parent.position;
+        Vector3 cowHome = cow.parent.position;
         Vector3 sheepHome = cowHome + new Vector3(-2, 0.3f, 0);
         GameHost.Execute("click Cow");
         GameHost.Execute("click Sheep");
         Vector3 stall = GameObject.Find("CowStall").transform.position;
-        Assert.True(FieldRun.Until(() => Near(cow.transform, stall), 15));
+        Assert.True(FieldRun.Until(() => Near(cow, stall), 15));
         // The cow leaves its stall 6 to 8 s later, the sheep sleeps 5 to 8 s in its stall first.
-        Assert.False(FieldRun.Until(() => !Near(cow.transform, stall), 5.9f));
-        Assert.True(FieldRun.Until(() => !Near(cow.transform, stall), 2.2f));
+        Assert.False(FieldRun.Until(() => !Near(cow, stall), 5.9f));
+        Assert.True(FieldRun.Until(() => !Near(cow, stall), 2.2f));
         Assert.True(InStall(sheep));
-        Assert.True(FieldRun.Until(() => Near(cow.transform, cowHome), 15));
+        Assert.True(FieldRun.Until(() => Near(cow, cowHome), 15));
         Assert.True(FieldRun.Until(() => Near(sheep, sheepHome), 15));
     }
 

@@ -11,8 +11,7 @@ public class CarAssemblyTests {
         List<string> lines = FieldRun.Load("SelectScene");
         App.MgrData.ToolName = "YellowGetSeedCar";
         GameHost.Execute("click Field1");
-        GameHost.Execute("wait 2");
-        GameHost.Execute("wait 0.5");
+        GameHost.Execute("wait 2.5");
         lines.Clear();
         return lines;
     }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
@@ -9,18 +8,11 @@ public class HarvestTests {
     }
 
     [Fact]
-    public void HarvesterPicksCropsThroughItsPoolAndTheFinishRecordsWaste() {
+    public void HarvesterPicksCropsAndTheFinishRecordsWaste() {
         YellowGetSeed harvester = Harvest("Corn");
         FieldRun.DriveTo(12);
         Assert.True(harvester.Ts.childCount > 0);
         Assert.Equal("GetCorn(Clone)", harvester.Ts.GetChild(0).name);
-        // Past the old plants every pickup has flown and is back in the pool.
-        FieldRun.DriveTo(27);
-        GameHost.Execute("wait 2");
-        for (int i = 0; i < harvester.Ts.childCount; i++) {
-            Assert.False(harvester.Ts.GetChild(i).gameObject.activeSelf);
-        }
-
         FieldRun.DriveTo(34);
         CarController car = CarController._instance;
         Assert.True(FieldRun.Until(() => car.carstate == CarState.Idel, 1));

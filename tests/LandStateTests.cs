@@ -4,8 +4,8 @@ using Xunit;
 
 public class LandStateTests {
     /// <summary>
-    /// Sows Field1 to its finish with the record in Text mode, as a scene authored so has it, from
-    /// LandState.txt holding before (null: no file); returns the file's lines after.
+    /// Sows Field1 to its finish in Text record mode from LandState.txt holding before (null: no
+    /// file); returns the file's lines after.
     /// </summary>
     static string[] SowInTextMode(string[] before) {
         FieldRun.Start("Already", "YellowGrowCar");

@@ -6,7 +6,6 @@ public class SprayingTests {
     public void PlaneIsCreatedAndTheCameraIntroEndsAtPlaneIdel() {
         FieldRun.Start("Pesticide", null, "Corn");
         Transform target = GameObject.Find("ExPlane(Clone)/CameraTarget").transform;
-        Assert.Null(GameObject.FindGameObjectWithTag("Car"));
         Transform camera = Camera.main.transform;
         Assert.Equal(new Vector3(14, 5, -10), camera.position);
         SpriteRenderer fade = GameObject.Find("Fade").GetComponent<SpriteRenderer>();

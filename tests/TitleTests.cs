@@ -12,7 +12,6 @@ public class TitleTests {
         Assert.Contains("[sound] loop_1_2_8bitdino", lines);
         GameHost.Execute("wait 1");
         Transform car = GameObject.Find("TitleCar").transform;
-        Transform soil = GameObject.Find("SoilParent").transform;
         // The wheels' torque rolls the car right at about its MaxSpeed 8, under the camera.
         Assert.InRange(car.GetComponent<Rigidbody2D>().velocity.x, 7.5f, 8.5f);
         Assert.Equal(car.position.x + 2.8f, Camera.main.transform.position.x, 3);
@@ -20,6 +19,7 @@ public class TitleTests {
         // Between the markers (x 6 to 24) the plough caps the car at 4 and lays a soil piece a unit.
         GameHost.Execute("wait 1");
         float x = car.position.x;
+        Transform soil = GameObject.Find("SoilParent").transform;
         int laid = soil.childCount;
         GameHost.Execute("wait 1");
         Assert.InRange(car.position.x - x, 3.5f, 5f);
