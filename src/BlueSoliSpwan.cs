@@ -246,6 +246,8 @@ public class BlueSoliSpwan : SoilSpwan {
                         if (CarController._instance.CarBody.velocity.x < 0)
                         {                                
                             go = GameObject.Instantiate(EndGm, this.transform.position, this.transform.rotation) as GameObject;                                 
+                            go.name = End;
+                            go.transform.parent = this.SoilParent;
                             IsLandLeftBorder = false;
                         }
                     }

@@ -427,9 +427,8 @@ public class CamereaTest : MonoBehaviour {
     }
 
     /// <summary>
-    /// Moves the follow z toward a target depth for each vehicle state. The step is
-    /// Smooth*fixedDeltaTime per call even though it is called from LateUpdate; with Smooth 2 and a
-    /// 0.02 s step that is 0.04 units per frame.
+    /// Moves the follow z toward a target depth for each vehicle state. It is called from
+    /// LateUpdate, so the step is Smooth*deltaTime per frame: 2 units a second with Smooth 2.
     /// </summary>
     public void CameraCloser()
     {
@@ -438,42 +437,42 @@ public class CamereaTest : MonoBehaviour {
                 case TargertType.Car:
                     if (CarController._instance.carstate == CarState.Idel||CarController._instance.carstate==CarState.DrafCar)
                     {
-                        // The car has to stay idle or in DrafCar for 1 s of accumulated steps
-                        // before the camera zooms in. Any other state resets the timer.
-                        timer += Time.fixedDeltaTime;
+                        // The car has to stay idle or in DrafCar for 1 s before the camera zooms
+                        // in. Any other state resets the timer.
+                        timer += Time.deltaTime;
                         if (timer >= 1f && DontMoveGameObject.Count <= 0)
                         {
-                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -7f), Smooth * Time.fixedDeltaTime);
+                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -7f), Smooth * Time.deltaTime);
                         }
                         else if(this.DontMoveGameObject.Count>0)
                         {
-                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10f), Smooth * Time.fixedDeltaTime);
+                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10f), Smooth * Time.deltaTime);
                             timer = 0;
                         }
                     }
                     else
                     {
                         timer = 0;
-                        follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10f), Smooth * Time.fixedDeltaTime);
+                        follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10f), Smooth * Time.deltaTime);
                     }
                     break;
                 case TargertType.Plane:
                     switch (ExPlaneParent._instance.planeState)
                     {
                         case ExPlaneState.PlaneIdel:
-                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10), Smooth * Time.fixedDeltaTime);
+                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10), Smooth * Time.deltaTime);
                             break;
                         case ExPlaneState.Uping:
-                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -12), Smooth * Time.fixedDeltaTime);
+                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -12), Smooth * Time.deltaTime);
                             break;
                         case ExPlaneState.LowFly:
-                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -12), Smooth * Time.fixedDeltaTime);
+                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -12), Smooth * Time.deltaTime);
                             break;
                         case ExPlaneState.MiddleFly:
-                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -14), Smooth * Time.fixedDeltaTime);
+                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -14), Smooth * Time.deltaTime);
                             break;
                         case ExPlaneState.HighFly:
-                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -20), Smooth * Time.fixedDeltaTime);
+                            follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -20), Smooth * Time.deltaTime);
                             break;
                         case ExPlaneState.Landing:
                             // Landing and Stop set the plane camera state first, so
@@ -542,10 +541,10 @@ public class CamereaTest : MonoBehaviour {
         switch (Application.platform)
         {
             case RuntimePlatform.Android:
-                f = "jar:file://" + Application.dataPath + "!/assets/";
+                f = Application.persistentDataPath;
                 break;
             case RuntimePlatform.IPhonePlayer:
-                f = Application.dataPath + "/Raw";
+                f = Application.persistentDataPath;
                 break;
             case RuntimePlatform.OSXEditor:
                 f = Application.persistentDataPath;
@@ -679,14 +678,14 @@ public class CamereaTest : MonoBehaviour {
                 }
                 // Slides the camera ahead of the plane up to UpDis while climbing. UpDis is 1.5,
                 // or 3 on screens wider than 1.7:1.
-                this.offset -= this.PlaneSmooth*Time.fixedDeltaTime;
+                this.offset -= this.PlaneSmooth*Time.deltaTime;
                 if (this.offset <= -this.UpDis)
                 {
                     this.offset = -this.UpDis;
                 }
                 // The zoom here moves at only 0.2 of Smooth, so plane zoom changes are slower than
                 // the car's.
-                follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -12), Smooth * 0.2f * Time.fixedDeltaTime);
+                follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -12), Smooth * 0.2f * Time.deltaTime);
                 this.transform.position = this.Targets.position + this.follow-new Vector3(this.offset,0,0);
                 break;          
             case ExPlaneParent.ControlPlaneCameraState.Normal:
@@ -701,18 +700,18 @@ public class CamereaTest : MonoBehaviour {
                 }
                 if (this.offset > 2)
                 {
-                    offset -= this.PlaneSmooth * Time.fixedDeltaTime;
+                    offset -= this.PlaneSmooth * Time.deltaTime;
                 }
                 else if (this.offset < 2)
                 {
-                    this.offset += this.PlaneSmooth * Time.fixedDeltaTime;
+                    this.offset += this.PlaneSmooth * Time.deltaTime;
                 }
                 // Snaps to 2 within 0.05, because a fixed step would otherwise keep overshooting
                 // the value.
                 if(Mathf.Abs(this.offset-2)<=0.05f){
                     this.offset = 2;
                 }
-                follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10), Smooth * 0.2f * Time.fixedDeltaTime);
+                follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10), Smooth * 0.2f * Time.deltaTime);
                 this.transform.position = this.Targets.position + this.follow - new Vector3(this.offset, 0, 0);
                 break;
             case ExPlaneParent.ControlPlaneCameraState.addSpeed:
@@ -739,7 +738,7 @@ public class CamereaTest : MonoBehaviour {
                         this.normal = false;
                     }
                 }
-                this.offset += this.PlaneSmooth * Time.fixedDeltaTime;
+                this.offset += this.PlaneSmooth * Time.deltaTime;
                 // Caps the offset at 5, and moves on to the climb only while the plane still has a
                 // positive AddSpeedForce.
                 if (this.offset >= 5)
@@ -750,7 +749,7 @@ public class CamereaTest : MonoBehaviour {
                         ExPlaneParent._instance.planeCamrea = ExPlaneParent.ControlPlaneCameraState.Uping;
                     }
                 }
-                follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10), Smooth * 0.2f * Time.fixedDeltaTime);
+                follow = Vector3.MoveTowards(follow, new Vector3(follow.x, follow.y, -10), Smooth * 0.2f * Time.deltaTime);
                 this.transform.position = this.Targets.position + this.follow - new Vector3(this.offset, 0, 0);
                 break;
             case ExPlaneParent.ControlPlaneCameraState.Loading:
@@ -758,18 +757,18 @@ public class CamereaTest : MonoBehaviour {
                 this.PlaneLowAudio.Stop();
                 if (this.offset >0)
                 {
-                    offset -= this.PlaneSmooth * Time.fixedDeltaTime;
+                    offset -= this.PlaneSmooth * Time.deltaTime;
                 }
                 else if (this.offset < 0)
                 {
-                    this.offset += this.PlaneSmooth * Time.fixedDeltaTime;
+                    this.offset += this.PlaneSmooth * Time.deltaTime;
                 }
                 if (Mathf.Abs(this.offset)  <= 0.05f)
                 {
                     this.offset = 0;
                 }
                 // Landing also brings follow.x back to 0, which centres the camera on the plane.
-                follow = Vector3.MoveTowards(follow, new Vector3(0, follow.y, -10), Smooth * 0.2f * Time.fixedDeltaTime);
+                follow = Vector3.MoveTowards(follow, new Vector3(0, follow.y, -10), Smooth * 0.2f * Time.deltaTime);
                 this.transform.position = this.Targets.position + this.follow - new Vector3(this.offset, 0, 0);
                 break;
             case ExPlaneParent.ControlPlaneCameraState.Stop:

@@ -632,6 +632,7 @@ public class CowAnimation : AnimalAnimationParent
                 // sends itself back after 6 to 8 s.
                 StartCoroutine("Back");
                 GotempTs = Room.position;
+                dir = dir.x >= 0 ? Vector3.right : -Vector3.right;
                 GetComponent<SpriteRenderer>().sortingOrder = RenderNumber;
                 //这里可更改奶牛到达区域入口后的动画
                 AmState = AnimalState.DownFoot;
@@ -682,6 +683,7 @@ public class CowAnimation : AnimalAnimationParent
         else
         {
             transform.localScale = Vector3.one;
+            dlocal = -Vector3.right;
         }
         transform.Translate(dir.normalized * Smooth * Time.deltaTime);
         float distance = Vector3.Distance(BacktempTs, transform.position);

@@ -273,7 +273,9 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                         //返回的时候关掉
                         if (CarController._instance.CarBody.velocity.x < -0f)
                         {
-                            Instantiate(SoilNamesGm[Length - 1], transform.position, Quaternion.identity);
+                            gg = Instantiate(SoilNamesGm[Length - 1], transform.position, Quaternion.identity) as GameObject;
+                            gg.name = SoilNames[Length - 1];
+                            gg.transform.parent = SoilParent;
                             IsLandLeftBorder = false;
                         }
                     }

@@ -272,6 +272,8 @@ public class OrangeSoliSpwan : SoilSpwan
                     if (transform.position.x <= LeftSpwanSpoilXpos)
                     {
                         go = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
+                        go.name = SoilNames[Length];
+                        go.transform.parent = SoilParent;
                         IsLandLeftBorder = false;
                     }
                 }

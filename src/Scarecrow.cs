@@ -9,6 +9,7 @@ public class Scarecrow : MonoBehaviour {
     Vector2 Speed;
     Vector2 Grivaty;
     bool drop;
+    bool fly;
     private void Start() {
 
 
@@ -53,10 +54,14 @@ public class Scarecrow : MonoBehaviour {
     }
 
     /// <summary>
-    /// Each time the renderer comes into view a new flight coroutine starts and the driver plays
+    /// The first time the renderer comes into view the flight coroutine starts and the driver plays
     /// the scared reaction.
     /// </summary>
     private void OnBecameVisible() {
+        if (fly) {
+            return;
+        }
+        fly = true;
         StartCoroutine(ScareCrowMove());
         DriverAnimation._instance.BeScare();
     }

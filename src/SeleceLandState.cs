@@ -40,8 +40,8 @@ public class SeleceLandState : MonoBehaviour
     }
 
     /// <summary>
-    /// Mac editor and Mac player use persistentDataPath. Platforms not listed fall back to dataPath
-    /// plus StreamingAssets.
+    /// Android, iOS, Mac editor and Mac player use persistentDataPath. Platforms not listed fall
+    /// back to dataPath plus StreamingAssets.
     /// </summary>
     string GetDifferentSystemFilthPath()
     {
@@ -49,10 +49,10 @@ public class SeleceLandState : MonoBehaviour
         switch (Application.platform)
         {
             case RuntimePlatform.Android:       //在Android平台下的路径
-                ds_path_Root = "jar:file://" + Application.dataPath + "!/assets/";
+                ds_path_Root = Application.persistentDataPath;
                 break;
             case RuntimePlatform.IPhonePlayer:  //在iOS平台下的路径
-                ds_path_Root = Application.dataPath + "/Raw";
+                ds_path_Root = Application.persistentDataPath;
                 break;
             case RuntimePlatform.OSXEditor:  //在Mac编辑器下的路径
                 ds_path_Root = Application.persistentDataPath;
@@ -119,6 +119,7 @@ public class SeleceLandState : MonoBehaviour
                 {
                     landstate = LandState.Already;
                     Already.SetActive(true);
+                    Waste.SetActive(false);
                     Pesticide.SetActive(false);
                     harvest.SetActive(false);
                 }
@@ -128,6 +129,7 @@ public class SeleceLandState : MonoBehaviour
                     landstate = LandState.Pesticide;
                     Pesticide.SetActive(true);
                     Already.SetActive(false);
+                    Waste.SetActive(false);
                     harvest.SetActive(false);
                     PesticidePlantShow();
                 }
@@ -138,6 +140,7 @@ public class SeleceLandState : MonoBehaviour
                     harvest.SetActive(true);
                     Pesticide.SetActive(false);
                     Already.SetActive(false);
+                    Waste.SetActive(false);
                     harvestPlantShow();
                 }
                 break;

@@ -163,14 +163,14 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
     /// <summary>
     /// Sleeping. Besides calls and shed requests, IsBackRoom means the sheep is sleeping inside the
-    /// shed and will walk out once its time is up.
+    /// shed, where a call does not wake it, and will walk out once its time is up.
     /// </summary>
     protected override void Sleep() {
         _am.SetBool("Sleep", true);
         _am.SetBool("Walk", false);
         _am.SetBool("Eat", false);
 
-        if (IsCall) {
+        if (IsCall && !IsBackRoom) {
             _am.SetBool("Sleep", false);
             _am.SetBool("Up", true);
             CallTimeSumalute += Time.fixedDeltaTime;
@@ -214,8 +214,9 @@ public class SheepSmartAnimation : AnimalAnimationParent {
                     GotoRoomTimer = 0;
                     _am.SetBool("Up", false);
                     _am.SetBool("BackRoom", false);
-                    // Frees the first shed spot so the next sheep sent in can take it.
-                    FirstRoomIsEmpty = true;
+                    // Frees the first shed spot if this sheep held it, so the next sheep sent in
+                    // can take it.
+                    if (GotempTs == RoomFinally[0].position) FirstRoomIsEmpty = true;
                     AmState = AnimalState.BackToPos;
                 }
             }

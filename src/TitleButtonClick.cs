@@ -6,12 +6,13 @@ public class TitleButtonClick : MonoBehaviour
     bool IsClick;
 
     /// <summary>
-    /// Each click plays the sound, shakes the button and asks MgrLevel to load SelectScene.
+    /// The first click plays the sound, shakes the button and asks MgrLevel to load SelectScene.
     /// </summary>
     void OnClick()
     {
         if (IsClick)
             return;
+        IsClick = true;
 
         //播放按钮音效
         App.MgrAudio.Play("button_press", false);

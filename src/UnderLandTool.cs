@@ -152,8 +152,14 @@ public class UnderLandTool : MonoBehaviour {
     }
 
     Transform _TooLBagTs;
+    bool _IsClick;
     void OnClick()
     {
+        if (_IsClick)
+        {
+            return;
+        }
+        _IsClick = true;
 
         App.MgrTool.TweenShake(gameObject, 0);
 

@@ -207,9 +207,7 @@ public class YellowGetSeed : MonoBehaviour
             {
                 if ((transform.position.x - SeedXPos > 2) || (transform.position.x - SeedXPos) < -0.5f)
                 {
-                    timer[0] = timer[0] + 5 * Time.fixedDeltaTime;
-                    // This tests index 1 while the line above grows index 0, so this branch only
-                    // caps once index 1 has reached 1.
+                    timer[1] = timer[1] + 5 * Time.fixedDeltaTime;
                     if (timer[1] >= 1)
                     {
 
@@ -563,9 +561,7 @@ public class YellowGetSeed : MonoBehaviour
                 }
                 else if (CarController._instance.carstate == CarState.Normal)
                 {
-                    // The Normal state grows index 1 but tests index 0, so in Normal driving the
-                    // cap is reached only through the other branches.
-                    timer[1] = timer[1] + 4 * Time.fixedDeltaTime;
+                    timer[0] = timer[0] + 4 * Time.fixedDeltaTime;
                     if (timer[0] >= 0.8f)
                     {
                         timer[0] = 0.8f;
@@ -609,7 +605,7 @@ public class YellowGetSeed : MonoBehaviour
             {
                 if ((transform.position.x - SeedXPos > 2) || (transform.position.x - SeedXPos) < -0.5f)
                 {
-                    timer[0] = timer[0] + 5 * Time.fixedDeltaTime;
+                    timer[1] = timer[1] + 5 * Time.fixedDeltaTime;
                     if (timer[1] >= 1)
                     {
                         timer[1] = 1;
