@@ -169,9 +169,9 @@ public class CamereaTest : MonoBehaviour {
                 this.follow = new Vector3(0, 0, -10);
             }
         }
-        // Random.Range with int arguments excludes the upper bound, so 2 picks index 0 or 1 of
-        // BackMusic.
-        App.MgrAudio.Play(this.BackMusic[Random.Range(0,2)], true, 0.2f, 1f);
+        // Random.Range with int arguments excludes the upper bound, so any index of BackMusic can
+        // be picked.
+        App.MgrAudio.Play(this.BackMusic[Random.Range(0,this.BackMusic.Length)], true, 0.2f, 1f);
     }
 
     void LateUpdate() {
@@ -789,8 +789,8 @@ public class CamereaTest : MonoBehaviour {
 
     public  void SeedShowAudio()
     {
-        // The int Range picks index 0, 1 or 2.
-        App.MgrAudio.Play(SeedShowMusic[Random.Range(0, 3)], false, 1f, 1f);
+        // The int Range picks any index of SeedShowMusic.
+        App.MgrAudio.Play(SeedShowMusic[Random.Range(0, SeedShowMusic.Length)], false, 1f, 1f);
     }
 
 }

@@ -865,8 +865,8 @@ public class CowAnimation : AnimalAnimationParent
             Ts.to = LeftBigScal;
             Ts.PlayForward();
         }
-        // The int range 0 to 3 picks an index 0, 1 or 2 from the three moo clips.
-        App.MgrAudio.Play(CowClickAdudio[Random.Range(0, 3)], false, 1f, 1f);
+        // The int range excludes its top, so any of the moo clips can be picked.
+        App.MgrAudio.Play(CowClickAdudio[Random.Range(0, CowClickAdudio.Length)], false, 1f, 1f);
         
         DriverAnimation._instance.BeHappy();
     }
@@ -877,7 +877,7 @@ public class CowAnimation : AnimalAnimationParent
     public void CowCAllAudio()
     {
         // Public and not called from here; meant for an animation event or another script.
-        App.MgrAudio.MultPlay(CowClickAdudio[Random.Range(0, 3)], 1, 1);
+        App.MgrAudio.MultPlay(CowClickAdudio[Random.Range(0, CowClickAdudio.Length)], 1, 1);
 
     }
 }

@@ -595,8 +595,8 @@ public class SheepSmartAnimation : AnimalAnimationParent {
             Ts.PlayForward();
         }
 
-        // Random.Range(0, 3) with ints gives 0-2, one of the three clips.
-        App.MgrAudio.Play(SheepAudio[UnityEngine.Random.Range(0, 3)]);
+        // Random.Range with ints excludes its top, so any of the clips can be picked.
+        App.MgrAudio.Play(SheepAudio[UnityEngine.Random.Range(0, SheepAudio.Length)]);
 
         DriverAnimation._instance.BeHappy();
 
@@ -606,7 +606,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
     public void SheepCallAudio() {
 
-        App.MgrAudio.MultPlay(SheepAudio[UnityEngine.Random.Range(0, 3)]);
+        App.MgrAudio.MultPlay(SheepAudio[UnityEngine.Random.Range(0, SheepAudio.Length)]);
 
     }
 }

@@ -43,8 +43,8 @@ public class SoilLand : MonoBehaviour
         toolparent.name = "TooParent";
         for (int i = 0; i < _ToolNumbe; i++)
         {
-            // 0..6, covering the seven names in _ToolsNames.
-            int j = Random.Range(0, 7);
+            // Any index of _ToolsNames.
+            int j = Random.Range(0, _ToolsNames.Length);
 			// SaveRandomIndex must already hold _ToolNumbe distinct indices, which RandomPos
 			// ensures.
 			GameObject temp = Instantiate(data.GetUnderTool(_ToolsNames[j]), ToolTs[SaveRandomIndex[i]].position, Quaternion.identity) as GameObject;

@@ -17,7 +17,7 @@ public class TitleCar : MonoBehaviour {
 
     void Start()
     {
-        for (int i = 0; i < 2; i++)
+        for (int i = 0; i < WheelsRadiu.Length; i++)
         {
             WheelsRadiu[i] = Wheels[i].GetComponent<CircleCollider2D>().radius;
         }

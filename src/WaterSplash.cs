@@ -31,8 +31,8 @@ public class WaterSplash : MonoBehaviour {
         // don't stack sounds.
         if (Ps.isStopped)
         {
-            // The upper bound 5 is exclusive, so any of the five clips can be chosen.
-            App.MgrAudio.Play(_WaterMusic[Random.Range(0, 5)], false, 1, 1);
+            // The upper bound is exclusive, so any of the clips can be chosen.
+            App.MgrAudio.Play(_WaterMusic[Random.Range(0, _WaterMusic.Length)], false, 1, 1);
             if (IsWaterFall)
             {
                 DriverAnimation._instance.BeScare();
