@@ -61,8 +61,7 @@ public class BlueCarGrowSeed : MonoBehaviour
 
     private GameObject LoadSeedPrefab(string SeedName)
     {
-        GameObject go = Resources.Load("Seed/" + SeedName) as GameObject;
-        return go;
+        return Resources.Load("Seed/" + SeedName) as GameObject;
     }
     //播种
     void OnTriggerEnter2D(Collider2D other)

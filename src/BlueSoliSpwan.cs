@@ -268,8 +268,7 @@ public class BlueSoliSpwan : SoilSpwan {
 
     public GameObject LoadSource(string name)
     {
-        GameObject go = Resources.Load("Soil/" + name) as GameObject;
-        return go;
+        return Resources.Load("Soil/" + name) as GameObject;
     }
 
     private IEnumerator DestoryGM(GameObject gm, float timer)

@@ -563,7 +563,7 @@ public class CamereaTest : MonoBehaviour {
     private  void LoadLand(string LandName)
     {
         // The loaded prefab is not instantiated here.
-        GameObject a=Resources.Load("SceneSeedLand/" + LandName) as GameObject;
+        Resources.Load("SceneSeedLand/" + LandName);
     }
 
     //判断天气
@@ -781,7 +781,7 @@ public class CamereaTest : MonoBehaviour {
     private  void Screendistinguish()
     {
         // Wider than about 16:9 (1.777 is above 1.7) doubles the climb lead to 3.
-        if ((float)Screen.width / (float)Screen.height > (float)1.7)
+        if ((float)Screen.width / Screen.height > 1.7f)
         {
             this.UpDis = 3f;
         }

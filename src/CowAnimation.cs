@@ -408,8 +408,7 @@ public class CowAnimation : AnimalAnimationParent
             // in front of it, so it may keep walking long after the timer runs out.
             if (timer >= TimeSumlate)
             {
-                bool a = SumalteDis();
-                if (a)
+                if (SumalteDis())
                 {
                     timer = 0f;
                     TimeSumlate = Random.Range(4, 9);

@@ -182,8 +182,7 @@ public class DeerSmartAnimation : AnimalAnimationParent
         timer += Time.fixedDeltaTime;
         if (timer >= TimeSumlate)
         {
-            bool a = SumalteDis();
-            if (a)
+            if (SumalteDis())
             {
                 timer = 0;
                 _am.SetBool("Walk", false);

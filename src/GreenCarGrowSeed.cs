@@ -186,8 +186,7 @@ public class GreenCarGrowSeed : MonoBehaviour
     /// <returns></returns>
     private GameObject LoadSeedPrefab(string SeedName)
     {
-        GameObject SeedGo = Resources.Load("Seed/" + SeedName) as GameObject;
-        return SeedGo;
+        return Resources.Load("Seed/" + SeedName) as GameObject;
     }
 
 

@@ -83,8 +83,7 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
 
     private GameObject LoadSeedPrefab(string SeedName)
     {
-        GameObject SeedGo = Resources.Load("Seed/" + SeedName) as GameObject;
-        return SeedGo;
+        return Resources.Load("Seed/" + SeedName) as GameObject;
     }
 
     #region 播种出苗根据时间来的协程 — IEnumerator GrowSeed()

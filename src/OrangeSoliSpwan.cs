@@ -296,8 +296,7 @@ public class OrangeSoliSpwan : SoilSpwan
     {
         // Path is relative to a Resources folder; the cast yields null when the asset is missing
         // or is not a GameObject.
-        GameObject newobj = Resources.Load("Soil/" + name) as GameObject;
-        return newobj;
+        return Resources.Load("Soil/" + name) as GameObject;
     }
     private void SpeedTranslate(ref bool AudioControl)
     {

@@ -42,8 +42,7 @@ public class PurpleCarGrowSeed : MonoBehaviour
     /// <returns></returns>
     private GameObject LoadSeedPrefab(string SeedName)
     {
-        GameObject SeedGo = Resources.Load("Seed/" + SeedName) as GameObject;
-        return SeedGo;
+        return Resources.Load("Seed/" + SeedName) as GameObject;
     }
 
 

@@ -140,8 +140,7 @@ public class SelectSeed : MonoBehaviour
     /// <returns></returns>
     private GameObject LoadSeedPrefab(string SeedName)
     {
-        GameObject SeedGo = Resources.Load("Seed/" + SeedName) as GameObject;
-        return SeedGo;
+        return Resources.Load("Seed/" + SeedName) as GameObject;
     }
 
 

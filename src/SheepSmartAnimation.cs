@@ -266,8 +266,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
             if (timer >= TimeSumlate) {
                 // The walk only turns into eating once the sheep is next to a grass patch facing
                 // the same way, so it may walk past TimeSumlate.
-                bool Isside = SumalteDis();
-                if (Isside) {
+                if (SumalteDis()) {
                     timer = 0;
                     TimeSumlate = UnityEngine.Random.Range(4, 9);
                     AmState = AnimalState.Eat;

@@ -45,8 +45,7 @@ public class SkyBridge : MonoBehaviour {
     IEnumerator YSpeedLimit()
     {
         // Fall speed is capped at 7 when a BlueCarGrowSeed exists in the scene, otherwise 8.
-        BlueCarGrowSeed v = GameObject.FindObjectOfType<BlueCarGrowSeed>();
-        if (v != null)
+        if (GameObject.FindObjectOfType<BlueCarGrowSeed>() != null)
         {
             speedLimit = 7;
         }

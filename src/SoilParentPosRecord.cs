@@ -319,8 +319,7 @@ public class SoilParentPosRecord : MonoBehaviour {
     /// </summary>
     GameObject LoadSource(string name)
     {
-        GameObject go = Resources.Load("Soil/" + name) as GameObject;
-        return go;
+        return Resources.Load("Soil/" + name) as GameObject;
     }
 
 

@@ -167,9 +167,7 @@ public class YellowGrowSeedCar : MonoBehaviour {
     /// </summary>
     GameObject LoadSeedPrefab(string SeedName)
     {
-        GameObject _Prefab = Resources.Load("Seed/"+SeedName)as GameObject;
-
-        return _Prefab;
+        return Resources.Load("Seed/"+SeedName)as GameObject;
     }
 
 
