@@ -350,17 +350,17 @@ public class CamereaTest : MonoBehaviour {
     {
         // 若没有关卡文件，设置初始值为Waste
         string s = "Waste";
-        string Path = GetDifferentSystemFilthPath() + "/LandState.txt";
-        string[] str;
+        string Path = GetDifferentSystemFilePath() + "/LandState.txt";
+        string[] lines;
         try
         {
             // 查看当前文件里面写有id的值
-            str = System.IO.File.ReadAllLines(Path);
+            lines = System.IO.File.ReadAllLines(Path);
             // 字符串发生改变
             if (LineNUmber != 0)
             {
                 // 取第几个值
-                s = str[LineNUmber - 1];
+                s = lines[LineNUmber - 1];
             }
         }
         catch (FileNotFoundException)
@@ -368,12 +368,12 @@ public class CamereaTest : MonoBehaviour {
             //创建文件存储数据
             System.IO.File.AppendAllText(Path, "Waste" + System.Environment.NewLine + "Waste" + System.Environment.NewLine + "Waste" + System.Environment.NewLine + "Waste");
             // 查看当前文件里面写有id的值
-            str = System.IO.File.ReadAllLines(Path);
+            lines = System.IO.File.ReadAllLines(Path);
             // 字符串发生改变
             if (LineNUmber != 0)
             {
                 // 取第几个值
-                s = str[LineNUmber - 1];
+                s = lines[LineNUmber - 1];
             }
         }
 
@@ -415,13 +415,13 @@ public class CamereaTest : MonoBehaviour {
     private void Write(string State)
     {
         // 查看当前文件里面写有id的值
-        string Path = GetDifferentSystemFilthPath() + "/LandState.txt";
-        string[] str = System.IO.File.ReadAllLines(Path);
+        string Path = GetDifferentSystemFilePath() + "/LandState.txt";
+        string[] lines = System.IO.File.ReadAllLines(Path);
         // 字符串发生改变
         if (LineNUmber != 0)
         {
-            str[LineNUmber - 1] = State;
-            System.IO.File.WriteAllLines(Path, str);
+            lines[LineNUmber - 1] = State;
+            System.IO.File.WriteAllLines(Path, lines);
         }
 
     }
@@ -535,28 +535,28 @@ public class CamereaTest : MonoBehaviour {
     /// 获取不同系统文件路径
     /// </summary>
     /// <returns>对于不同系统的文件</returns>
-    private string GetDifferentSystemFilthPath()
+    private string GetDifferentSystemFilePath()
     {
-        string f = string.Empty;
+        string pathRoot = string.Empty;
         switch (Application.platform)
         {
             case RuntimePlatform.Android:
-                f = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             case RuntimePlatform.IPhonePlayer:
-                f = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             case RuntimePlatform.OSXEditor:
-                f = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             case RuntimePlatform.OSXPlayer:
-                f = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             default:
-                f = Application.dataPath + "/StreamingAssets";
+                pathRoot = Application.dataPath + "/StreamingAssets";
                 break;
         }
-        return f;
+        return pathRoot;
     }
 
     // 加载种子某个需要动态加载的土地

@@ -43,28 +43,28 @@ public class SeleceLandState : MonoBehaviour
     /// Android, iOS, Mac editor and Mac player use persistentDataPath. Platforms not listed fall
     /// back to dataPath plus StreamingAssets.
     /// </summary>
-    string GetDifferentSystemFilthPath()
+    string GetDifferentSystemFilePath()
     {
-        string ds_path_Root = string.Empty;
+        string pathRoot = string.Empty;
         switch (Application.platform)
         {
             case RuntimePlatform.Android:       //在Android平台下的路径
-                ds_path_Root = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             case RuntimePlatform.IPhonePlayer:  //在iOS平台下的路径
-                ds_path_Root = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             case RuntimePlatform.OSXEditor:  //在Mac编辑器下的路径
-                ds_path_Root = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             case RuntimePlatform.OSXPlayer: //在Mac平台下，以本机形式运行时的路径
-                ds_path_Root = Application.persistentDataPath;
+                pathRoot = Application.persistentDataPath;
                 break;
             default:
-                ds_path_Root = Application.dataPath + "/StreamingAssets";
+                pathRoot = Application.dataPath + "/StreamingAssets";
                 break;
         }
-        return ds_path_Root;
+        return pathRoot;
     }
 
     //读取TXT文本
@@ -72,15 +72,15 @@ public class SeleceLandState : MonoBehaviour
     {
         // Returned unchanged when LineNumber is 0.
         string str = "Waste";
-        string fullpath = GetDifferentSystemFilthPath() + "/LandState.txt";
+        string fullpath = GetDifferentSystemFilePath() + "/LandState.txt";
         try
         {
-            string[] args = File.ReadAllLines(fullpath);
-            // Lines are 1-based: LineNumber 2 reads args[1]. Only FileNotFoundException is caught,
+            string[] lines = File.ReadAllLines(fullpath);
+            // Lines are 1-based: LineNumber 2 reads lines[1]. Only FileNotFoundException is caught,
             // so a LineNumber past the last line throws.
             if (LineNumber != 0)
             {
-                str = args[LineNumber - 1];
+                str = lines[LineNumber - 1];
             }
         }
         catch (FileNotFoundException)
@@ -89,10 +89,10 @@ public class SeleceLandState : MonoBehaviour
             //如果文件路径下没有改文本则默认添加一个"waste"
             File.AppendAllText(fullpath, "Waste" + System.Environment.NewLine + "Waste" + System.Environment.NewLine + "Waste" + System.Environment.NewLine + "Waste");
             // The file was just written with four "Waste" lines, so fields 1 to 4 all read Waste.
-            string[] args = File.ReadAllLines(fullpath);
+            string[] lines = File.ReadAllLines(fullpath);
             if (LineNumber != 0)
             {
-                str = args[LineNumber - 1];
+                str = lines[LineNumber - 1];
             }
         }
         return str;

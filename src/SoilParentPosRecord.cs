@@ -301,14 +301,14 @@ public class SoilParentPosRecord : MonoBehaviour {
     /// PosInfo, otherwise indexing throws. float.Parse uses the current culture and throws on
     /// malformed text.
     /// </summary>
-    void NameValueToDictory(string[] NameInfo,string[] PosInfo)
+    void NameValueToList(string[] NameInfo,string[] PosInfo)
     {
         for (int i = 0; i < NameInfo.Length; i++)
         {
             _SoilNameInfoList.Add(NameInfo[i]);
-            string[] videos = PosInfo[i].Split(',');
-            float xpos = float.Parse(videos[0]);
-            float ypos = float.Parse(videos[1]);
+            string[] xy = PosInfo[i].Split(',');
+            float xpos = float.Parse(xy[0]);
+            float ypos = float.Parse(xy[1]);
             Vector3 pos = new Vector3(xpos, ypos, 0);
             _SoilPosInfoList.Add(pos);
         }
