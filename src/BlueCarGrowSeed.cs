@@ -71,7 +71,7 @@ public class BlueCarGrowSeed : MonoBehaviour
             other.gameObject.SetActive(false);
             // Cuts the x velocity by 0.7 every 0.05 s until it is 2 or less. From 5, that is 5
             // steps, about 0.25 s.
-            StartCoroutine(CarSpeedRecude());
+            StartCoroutine(CarSpeedReduce());
             //记录开始生成数的时候的位置
             _StartPos = other.transform.position.x;
             _LeftPos = other.transform.position.x;
@@ -119,11 +119,11 @@ public class BlueCarGrowSeed : MonoBehaviour
         _SeedParent = GameObject.Find("ToolGm/LandSeedShow/Land" + LandNumber + "SeedShow").transform;
         LandNumber++;
         SeedPrefaGm = Camera.main.GetComponent<SceneData>().GetGrowSeed();
-        int ICount = 0;
-        int JCount = 0;
+        int LastI = 0;
+        int LastJ = 0;
         // The first seed waits for 1 unit of travel, later ones for 0.3, measured from the last
         // sowing position.
-        float OrlXdis = 1f;
+        float GapXdis = 1f;
         //停车防止播苗
         bool StartGrow = false;
 
@@ -133,10 +133,10 @@ public class BlueCarGrowSeed : MonoBehaviour
             //检测速度转换
             SpeedTranslate();
 
-            if (transform.position.x - _StartPos > OrlXdis)
+            if (transform.position.x - _StartPos > GapXdis)
             {
                 StartGrow = true;
-                OrlXdis = 0.3f;
+                GapXdis = 0.3f;
             }
             else
             {
@@ -153,14 +153,14 @@ public class BlueCarGrowSeed : MonoBehaviour
                     for (int j = 0; j < GrowPos.Length; j++)
                     {
                         float Xdis = Mathf.Abs(OutPOss[i].position.x - GrowPos[j].position.x);
-                        bool CanDrow = OutPOss[i].position.y < transform.position.y;
+                        bool CanDrop = OutPOss[i].position.y < transform.position.y;
 
                         //条件可以
-                        if (Xdis <= DisTance && CanDrow)
+                        if (Xdis <= DisTance && CanDrop)
                         {
                             // Skips the outlet-and-slot pair used last time. Without this the same
                             // pair would fire on every pass.
-                            if (ICount == i && JCount == j)
+                            if (LastI == i && LastJ == j)
                             {
                                 continue;
                             }
@@ -178,8 +178,8 @@ public class BlueCarGrowSeed : MonoBehaviour
                             {
                                 go.GetComponent<Rigidbody2D>().velocity = new Vector2(-1f, .5f);
                             }
-                            ICount = i;
-                            JCount = j;
+                            LastI = i;
+                            LastJ = j;
 
                             // Sorting order goes from 25 to 30 after 0.05 s so a new seed first
                             // draws behind and then in front.
@@ -217,7 +217,7 @@ public class BlueCarGrowSeed : MonoBehaviour
     /// 播种时让速度变慢再均匀加快
     /// </summary>
     /// <returns></returns>
-    IEnumerator CarSpeedRecude()
+    IEnumerator CarSpeedReduce()
     {
         // Reduces speed in fixed 0.7 steps. The final speed lands between 1.3 and 2, not exactly
         // 2.

@@ -98,18 +98,18 @@ public class GreenCarGrowSeed : MonoBehaviour
                 PlayGrowAudio(ref play);
 
                 //类容 生成的种子数量
-                float angel = Tps[0].transform.localEulerAngles.z;
+                float angle = Tps[0].transform.localEulerAngles.z;
 
                 // Euler z comes back in 0..360; mapping it to -180..180 makes a small negative
                 // tilt read as negative rather than near 360.
-                if (angel > 180)
+                if (angle > 180)
                 {
-                    angel -= 360;
+                    angle -= 360;
                 }
 
                 // Seeds drop only once the first sowing part has rotated past 6 degrees; otherwise
                 // _StartXPos is left as is and the check repeats every step.
-                if (angel > 6)
+                if (angle > 6)
                 {
                     #region 种子生成
 
@@ -207,7 +207,7 @@ public class GreenCarGrowSeed : MonoBehaviour
 
             // Brakes the car toward the sowing speed of 2 instead of leaving it above the new
             // limit.
-            StartCoroutine(CarSpeedRecude()); //减慢小车的速度
+            StartCoroutine(CarSpeedReduce()); //减慢小车的速度
 
 
             // On the first plot, sowing waits for a seed choice; SelectSeed later starts GrowSeed
@@ -302,8 +302,8 @@ public class GreenCarGrowSeed : MonoBehaviour
             float leftX = other.GetComponent<SoilLand>().LeftTriggerTs.position.x;
             float rightX = other.GetComponent<SoilLand>().RightTriggerTs.position.x;
 
-            float thisposY = transform.position.x;
-            if (((thisposY > leftX) && (thisposY < rightX)))
+            float thisposX = transform.position.x;
+            if (((thisposX > leftX) && (thisposX < rightX)))
             {
                 IsInLand = true;
             }
@@ -322,7 +322,7 @@ public class GreenCarGrowSeed : MonoBehaviour
         }
     }
 
-    IEnumerator CarSpeedRecude()
+    IEnumerator CarSpeedReduce()
     {
         // Takes 0.7 off the x velocity every 0.05 s until it is 2 or less, for example 5 goes 4.3,
         // 3.6, 2.9, 2.2, 1.5.

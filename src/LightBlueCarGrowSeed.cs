@@ -48,7 +48,7 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
             // The sowing limits apply from this x onward; behind it the car gets normal limits.
             _LeftPos = other.transform.position.x;
             GrowSeedSpeedAndForce(); //调整小车的速度与动力
-            StartCoroutine(CarSpeedRecude());
+            StartCoroutine(CarSpeedReduce());
             _StartXPos = other.transform.position.x;
             // First plot: wait for the seed choice, which starts GrowSeed by name. Later plots
             // start it directly.
@@ -101,9 +101,9 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
 
         // Zero lets the first drop happen as soon as the car reaches the start; after a drop the
         // gap becomes 1.5.
-        float Xpo = 0f;
+        float GapXdis = 0f;
         bool PlayAnimation = false;//播放小车两轮子抬起放下的动画
-        List<GameObject> GreenSeedList = new List<GameObject>();
+        List<GameObject> LightBlueSeedList = new List<GameObject>();
 
         bool StartGrow = false;
 
@@ -115,13 +115,13 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
             {
                 StartGrow = true;
             }
-            if ((transform.position.x - _StartXPos) >= Xpo)
+            if ((transform.position.x - _StartXPos) >= GapXdis)
             {
                 PlayGrowAudio(ref play);
                 //种子延后播种功能
                 if (Tp.transform.localPosition.y <= -1.95f)
                 {
-                    Xpo = 1.5f;
+                    GapXdis = 1.5f;
                     _StartXPos = transform.position.x;
 
                     for (int i = 0; i < OutPOss.Length; i++)
@@ -131,20 +131,20 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
                         go.name = SeedPrefaGm.name;
                         go.transform.parent = _SeedParent;
                         go.GetComponent<SpriteRenderer>().sortingOrder = 27;
-                        GreenSeedList.Add(go);
+                        LightBlueSeedList.Add(go);
                     }
 
                     // Seeds stay at order 27 for 0.2 s and then move to 30.
                     yield return new WaitForSeconds(0.2f);
-                    for (int i = 0; i < GreenSeedList.Count; i++)
+                    for (int i = 0; i < LightBlueSeedList.Count; i++)
                     {
-                        GreenSeedList[i].GetComponent<SpriteRenderer>().sortingOrder = 30;
+                        LightBlueSeedList[i].GetComponent<SpriteRenderer>().sortingOrder = 30;
                     }
-                    GreenSeedList.Clear();
+                    LightBlueSeedList.Clear();
                 }
                 else if ((transform.position.x - _StartXPos) > 2)
                 {
-                    Xpo = 1.5f;
+                    GapXdis = 1.5f;
                     _StartXPos = transform.position.x;
 
                     for (int i = 0; i < OutPOss.Length; i++)
@@ -154,14 +154,14 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
                         go.name = SeedPrefaGm.name;
                         go.transform.parent = _SeedParent;
                         go.GetComponent<SpriteRenderer>().sortingOrder = 27;
-                        GreenSeedList.Add(go);
+                        LightBlueSeedList.Add(go);
                     }
                     yield return new WaitForSeconds(0.2f);
-                    for (int i = 0; i < GreenSeedList.Count; i++)
+                    for (int i = 0; i < LightBlueSeedList.Count; i++)
                     {
-                        GreenSeedList[i].GetComponent<SpriteRenderer>().sortingOrder = 30;
+                        LightBlueSeedList[i].GetComponent<SpriteRenderer>().sortingOrder = 30;
                     }
-                    GreenSeedList.Clear();
+                    LightBlueSeedList.Clear();
                 }
             }
 
@@ -195,8 +195,8 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
             float leftX = other.GetComponent<SoilLand>().LeftTriggerTs.position.x;
             float rightX = other.GetComponent<SoilLand>().RightTriggerTs.position.x;
 
-            float thisposY = transform.position.x;
-            if (((thisposY > leftX) && (thisposY < rightX)))
+            float thisposX = transform.position.x;
+            if (((thisposX > leftX) && (thisposX < rightX)))
             {
                 IsInLand = true;
             }
@@ -216,7 +216,7 @@ public class LightBlueCarGrowSeed : MonoBehaviour {
     }
 
 
-    IEnumerator CarSpeedRecude()
+    IEnumerator CarSpeedReduce()
     {
         // Takes 0.7 off x velocity every 0.05 s until at or below 2.
         while (CarController._instance.CarBody.velocity.x > 2)

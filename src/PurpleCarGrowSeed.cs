@@ -58,7 +58,7 @@ public class PurpleCarGrowSeed : MonoBehaviour
 
             GrowSeedSpeedAndForce(); //调整小车的速度与动力
 
-            StartCoroutine(CarSpeedRecude()); //减慢小车的速度
+            StartCoroutine(CarSpeedReduce()); //减慢小车的速度
 
 
             if (!IsSelectedSeed)//是否选中种子
@@ -127,7 +127,7 @@ public class PurpleCarGrowSeed : MonoBehaviour
 
 
         bool PlayAnimation = false;//播放小车两轮子抬起放下的动画
-        List<GameObject> GreenSeedList = new List<GameObject>();
+        List<GameObject> PurpleSeedList = new List<GameObject>();
 
         bool StartGrow = false;
 
@@ -149,17 +149,17 @@ public class PurpleCarGrowSeed : MonoBehaviour
                 PlayGrowAudio(ref play);
 
                 //类容 生成的种子数量
-                float angel = Tps[0].transform.localEulerAngles.z;
+                float angle = Tps[0].transform.localEulerAngles.z;
 
                 // Maps 0..360 to -180..180 so the sign of the tilt can be tested.
-                if (angel > 180)
+                if (angle > 180)
                 {
-                    angel -= 360;
+                    angle -= 360;
                 }
 
                 // Unlike the green car, seeds drop only while the sowing parts are tilted
                 // negative.
-                if (angel < 0)
+                if (angle < 0)
                 {
                     #region 种子生成
 
@@ -170,7 +170,7 @@ public class PurpleCarGrowSeed : MonoBehaviour
                     go.GetComponent<Rigidbody2D>().velocity = CarController._instance.CarBody.velocity + new Vector2(2, -2);
                     go.name = SeedPrefaGm.name;
                     go.GetComponent<SpriteRenderer>().sortingOrder = 27;//将种子出来的时候的层级提前
-                    GreenSeedList.Add(go);
+                    PurpleSeedList.Add(go);
                     go.transform.parent = _SeedParent;
 
 
@@ -180,17 +180,17 @@ public class PurpleCarGrowSeed : MonoBehaviour
                     go.name = SeedPrefaGm.name;
                     go.GetComponent<SpriteRenderer>().sortingOrder = 27;
                     go.transform.parent = _SeedParent;
-                    GreenSeedList.Add(go);
+                    PurpleSeedList.Add(go);
                     #endregion
 
                     yield return new WaitForSeconds(0.1f);
 
-                    for (int i = 0; i < GreenSeedList.Count; i++)
+                    for (int i = 0; i < PurpleSeedList.Count; i++)
                     {
-                        GreenSeedList[i].GetComponent<SpriteRenderer>().sortingOrder = 30;//在种子种下经过一定时间之后会将层级恢复正常
+                        PurpleSeedList[i].GetComponent<SpriteRenderer>().sortingOrder = 30;//在种子种下经过一定时间之后会将层级恢复正常
                     }
 
-                    GreenSeedList.Clear();
+                    PurpleSeedList.Clear();
                 }
             }
 
@@ -224,7 +224,7 @@ public class PurpleCarGrowSeed : MonoBehaviour
     #endregion
 
 
-    IEnumerator CarSpeedRecude()
+    IEnumerator CarSpeedReduce()
     {
         // Removes 0.7 x velocity every 0.05 s until at or below 2.
         while (CarController._instance.CarBody.velocity.x > 2)
@@ -243,8 +243,8 @@ public class PurpleCarGrowSeed : MonoBehaviour
             float leftX = other.GetComponent<SoilLand>().LeftTriggerTs.position.x;
             float rightX = other.GetComponent<SoilLand>().RightTriggerTs.position.x;
 
-            float thisposY = transform.position.x;
-            if (((thisposY > leftX) && (thisposY < rightX)))
+            float thisposX = transform.position.x;
+            if (((thisposX > leftX) && (thisposX < rightX)))
             {
                 IsInLand = true;
             }

@@ -193,7 +193,7 @@ public class YellowGrowSeedCar : MonoBehaviour {
 
             
 
-            StartCoroutine(CarSpeedRecude());
+            StartCoroutine(CarSpeedReduce());
             
             // The first soil only shows the shade tween and switches the car state; sowing
             // coroutines start from the second soil on, because the flag is set after this check.
@@ -339,7 +339,7 @@ public class YellowGrowSeedCar : MonoBehaviour {
 
     void GrowSeedSpeedAndForce()
     {
-        // Sowing caps speed at 2 with force 15; CarSpeedRecude brakes the car toward that cap.
+        // Sowing caps speed at 2 with force 15; CarSpeedReduce brakes the car toward that cap.
         CarController._instance.MaxForce = 15;
         CarController._instance.MaxSpeed = 2.0f;
     }
@@ -350,7 +350,7 @@ public class YellowGrowSeedCar : MonoBehaviour {
         CarController._instance.MaxSpeed = MaxSpeed;
     }
 
-    IEnumerator CarSpeedRecude()
+    IEnumerator CarSpeedReduce()
     {
         // Removes 0.7 every 0.05 s until x speed is 2 or below, e.g. 5 down to 1.5 in five steps.
         while (CarController._instance.CarBody.velocity.x  > 2)
