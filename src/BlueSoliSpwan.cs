@@ -17,7 +17,7 @@ public class BlueSoliSpwan : SoilSpwan {
     /// X of the last tile laid. A new tile is laid only once the tractor has moved SpwanDis past
     /// it.
     /// </summary>
-    private float Xid;
+    private float Xdis;
     public float Ydis;
 
     public Animator _Am;
@@ -26,7 +26,7 @@ public class BlueSoliSpwan : SoilSpwan {
     {
         base.Start();
         // Starting 1 left of the tractor lets the first SpwanDis check pass sooner.
-        Xid = this.transform.position.x-1f;
+        Xdis = this.transform.position.x-1f;
         this._Am = this.GetComponent<Animator>();
 
         // Both tiles are looked up on the main camera's SceneData, so that component has to be on
@@ -97,7 +97,7 @@ public class BlueSoliSpwan : SoilSpwan {
     public override IEnumerator SpwanSoil()
     {
         bool AddSpeed=true;        
-        GameObject gg = null; 
+        GameObject soil = null; 
         int i = 0;
         while (true)
         {            
@@ -111,23 +111,23 @@ public class BlueSoliSpwan : SoilSpwan {
                 // ends the current strip with an End tile.
                 if ((CarController._instance.CarBody.velocity.x) > 0.05f)
                 {
-                    if (this.transform.position.x - Xid >= SpwanDis)
+                    if (this.transform.position.x - Xdis >= SpwanDis)
                     {                        
-                        gg = GameObject.Instantiate(NormalGm, this.transform.position, Quaternion.identity) as GameObject;
-                        gg.name = Normal;
-                        gg.transform.parent = this.SoilParent;
-                        this.Xid = gg.transform.position.x;
+                        soil = GameObject.Instantiate(NormalGm, this.transform.position, Quaternion.identity) as GameObject;
+                        soil.name = Normal;
+                        soil.transform.parent = this.SoilParent;
+                        this.Xdis = soil.transform.position.x;
                     }
                 }
                 else
                 {
                     if(CarController._instance.CarBody.velocity.x<=0.05f){
-                        if (this.transform.position.x - Xid >= 0)
+                        if (this.transform.position.x - Xdis >= 0)
                         {
-                            gg = GameObject.Instantiate(EndGm, this.transform.position, Quaternion.identity) as GameObject;
-                            gg.name = End;
-                            gg.transform.parent = this.SoilParent;
-                            Xid = gg.transform.position.x;
+                            soil = GameObject.Instantiate(EndGm, this.transform.position, Quaternion.identity) as GameObject;
+                            soil.name = End;
+                            soil.transform.parent = this.SoilParent;
+                            Xdis = soil.transform.position.x;
                             ++i;
                         }
                     }
@@ -147,23 +147,23 @@ public class BlueSoliSpwan : SoilSpwan {
             {
                 if ((CarController._instance.CarBody.velocity.x) > 0.05f)
                 {
-                    if (this.transform.position.x - Xid >= SpwanDis)
+                    if (this.transform.position.x - Xdis >= SpwanDis)
                     {                        
-                        gg = GameObject.Instantiate(NormalGm, this.transform.position, Quaternion.identity) as GameObject;
-                        gg.name = Normal;
-                        gg.transform.parent = this.SoilParent;
-                        this.Xid = gg.transform.position.x;
+                        soil = GameObject.Instantiate(NormalGm, this.transform.position, Quaternion.identity) as GameObject;
+                        soil.name = Normal;
+                        soil.transform.parent = this.SoilParent;
+                        this.Xdis = soil.transform.position.x;
                     }
                 }
                 else
                 {
                     if(CarController._instance.CarBody.velocity.x<=0.05f){
-                        if (this.transform.position.x - Xid >= 0)
+                        if (this.transform.position.x - Xdis >= 0)
                         {
-                            gg = GameObject.Instantiate(EndGm, this.transform.position, base.transform.rotation) as GameObject;
-                            gg.name = End;
-                            gg.transform.parent = this.SoilParent;
-                            this.Xid = gg.transform.position.x;
+                            soil = GameObject.Instantiate(EndGm, this.transform.position, base.transform.rotation) as GameObject;
+                            soil.name = End;
+                            soil.transform.parent = this.SoilParent;
+                            this.Xdis = soil.transform.position.x;
                             ++i;
                         }
                     }
@@ -180,9 +180,9 @@ public class BlueSoliSpwan : SoilSpwan {
             #region 到达土地的左边界的处理办法
             else if (CarController._instance.carstate != CarState.DrafCar && this.transform.position.x > this.LeftSpwanSpoilXpos)
             {
-                if (this.IsDrag && gg!=null)
+                if (this.IsDrag && soil!=null)
                 {
-                    gg.transform.parent = this.SoilParent;
+                    soil.transform.parent = this.SoilParent;
                 }
                
                 if ((CarController._instance.CarBody.velocity.x) > 0.5f)
@@ -193,7 +193,7 @@ public class BlueSoliSpwan : SoilSpwan {
                     {
                         this.LandPs.Play();
                     }
-                    if (this.transform.position.x - Xid >= 0)
+                    if (this.transform.position.x - Xdis >= 0)
                     {
                         this.IsLandLeftBorder = true;
                         this.IsDrag = false;

@@ -12,7 +12,7 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
     #region 初始化
     private void Start()
     {
-        // Must run first: it fills SoilNamesGm, Length, LandPs and the stored normal
+        // Must run first: it fills SoilNamesGm, LastIndex, LandPs and the stored normal
         // MaxSpeed/MaxForce that the rest of this class reads.
         base.Start();
         // Starts one unit behind the tractor, so the first rightward check (x - _xdis >= SpwanDis)
@@ -62,9 +62,9 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
 
             _IsOut = true;
             //停止绘制把制作好的生成到之前绘制的地方上
-            GameObject Temp = Instantiate(SoilNamesGm[Length - 1], transform.position, Quaternion.identity) as GameObject;
-            Temp.name = SoilNames[Length - 1];
-            Temp.transform.parent = SoilParent;
+            GameObject endSoil = Instantiate(SoilNamesGm[LastIndex - 1], transform.position, Quaternion.identity) as GameObject;
+            endSoil.name = SoilNames[LastIndex - 1];
+            endSoil.transform.parent = SoilParent;
 
             if (LandPs.isPlaying)
             {
@@ -74,7 +74,7 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
             // Restores the speed captured in Start, undoing the slow ploughing limits.
             NormalSpeedAndForce();
             App.MgrAudio.Play("tractor_speed_up", false);
-            // Stopping the coroutine also discards its local AddSpeed, gg and j; the next start
+            // Stopping the coroutine also discards its local AddSpeed, soil and j; the next start
             // begins fresh.
             StopCoroutine("SpwanSoil");
 
@@ -92,7 +92,7 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
     public override IEnumerator SpwanSoil()
     {
         bool AddSpeed = true;
-        GameObject gg = null;
+        GameObject soil = null;
         int j = 0;
         while (true)
         {
@@ -112,12 +112,12 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                         //生成土块
                         if (transform.position.x - _xdis >= SpwanDis)
                         {
-                            // Index Length is the last prefab; _xdis then moves to this tile so
+                            // LastIndex is the last prefab; _xdis then moves to this tile so
                             // the next one needs another SpwanDis of travel.
-                            gg = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                            gg.name = SoilNames[Length];
-                            gg.transform.parent = SoilParent;
-                            _xdis = gg.transform.position.x;
+                            soil = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                            soil.name = SoilNames[LastIndex];
+                            soil.transform.parent = SoilParent;
+                            _xdis = soil.transform.position.x;
                         }
                     }
                     else
@@ -131,10 +131,10 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                             if (transform.position.x - _xdis >= 0f)
                             {
                                 //生成土块
-                                gg = Instantiate(SoilNamesGm[Length - 1], transform.position, transform.rotation) as GameObject;
-                                gg.name = SoilNames[Length - 1];
-                                gg.transform.parent = SoilParent;
-                                _xdis = gg.transform.position.x;
+                                soil = Instantiate(SoilNamesGm[LastIndex - 1], transform.position, transform.rotation) as GameObject;
+                                soil.name = SoilNames[LastIndex - 1];
+                                soil.transform.parent = SoilParent;
+                                _xdis = soil.transform.position.x;
                                 j++;
                             }
                         }
@@ -159,10 +159,10 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                         //生成土块
                         if (transform.position.x - _xdis >= SpwanDis)
                         {
-                            gg = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                            gg.name = SoilNames[Length];
-                            gg.transform.parent = SoilParent;
-                            _xdis = gg.transform.position.x;
+                            soil = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                            soil.name = SoilNames[LastIndex];
+                            soil.transform.parent = SoilParent;
+                            _xdis = soil.transform.position.x;
                         }
                     }
                     else
@@ -173,10 +173,10 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                             if (transform.position.x - _xdis >= 0f)
                             {
                                 //生成土块
-                                gg = Instantiate(SoilNamesGm[Length - 1], transform.position, transform.rotation) as GameObject;
-                                gg.name = SoilNames[Length - 1];
-                                gg.transform.parent = SoilParent;
-                                _xdis = gg.transform.position.x;
+                                soil = Instantiate(SoilNamesGm[LastIndex - 1], transform.position, transform.rotation) as GameObject;
+                                soil.name = SoilNames[LastIndex - 1];
+                                soil.transform.parent = SoilParent;
+                                _xdis = soil.transform.position.x;
                                 j++;
                             }
                         }
@@ -195,9 +195,9 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                 if (transform.position.x > LeftSpwanSpoilXpos)
                 {
                     //第一次生成错误
-                    if (IsDrag && gg != null)
+                    if (IsDrag && soil != null)
                     {
-                        gg.transform.parent = SoilParent;
+                        soil.transform.parent = SoilParent;
                     }
                     // The 0.1 dead zone means small jitters around zero neither resume nor end
                     // drawing.
@@ -231,8 +231,8 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                             // it to 0.
                             if (j < 1)
                             {
-                                go = Instantiate(SoilNamesGm[Length - 1], transform.position, transform.rotation) as GameObject;
-                                go.name = SoilNames[Length - 1];
+                                go = Instantiate(SoilNamesGm[LastIndex - 1], transform.position, transform.rotation) as GameObject;
+                                go.name = SoilNames[LastIndex - 1];
                                 go.transform.parent = SoilParent;
                                 j++;
                             }
@@ -254,8 +254,8 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                         }
                         // Offset 0.1 back and YDIs down so consecutive tiles line up with the
                         // first one placed in AnimationStarSpwan.
-                        go = Instantiate(SoilNamesGm[Length], transform.position-new Vector3(0.1f,YDIs,0), Quaternion.identity) as GameObject;
-                        go.name = SoilNames[Length];
+                        go = Instantiate(SoilNamesGm[LastIndex], transform.position-new Vector3(0.1f,YDIs,0), Quaternion.identity) as GameObject;
+                        go.name = SoilNames[LastIndex];
                         go.transform.parent = SoilParent;
                     }
                     drawn = true;
@@ -273,9 +273,9 @@ public class GreenSoilSpwan : OrangeSoliSpwan {
                         //返回的时候关掉
                         if (CarController._instance.CarBody.velocity.x < -0f)
                         {
-                            gg = Instantiate(SoilNamesGm[Length - 1], transform.position, Quaternion.identity) as GameObject;
-                            gg.name = SoilNames[Length - 1];
-                            gg.transform.parent = SoilParent;
+                            soil = Instantiate(SoilNamesGm[LastIndex - 1], transform.position, Quaternion.identity) as GameObject;
+                            soil.name = SoilNames[LastIndex - 1];
+                            soil.transform.parent = SoilParent;
                             IsLandLeftBorder = false;
                         }
                     }

@@ -3,12 +3,12 @@ using System.Collections;
 
 /// <summary>
 /// Base soil drawer: SoilNames and SoilNamesGm must match index for index; index 0 is the opening
-/// tile, Length (the last index) is the closing tile, and 1..Length are cycled while driving.
+/// tile, LastIndex is the closing tile, and 1..LastIndex are cycled while driving.
 /// </summary>
 public class OrangeSoliSpwan : SoilSpwan
 {
     public string[] SoilNames;
-    protected int Length;
+    protected int LastIndex;
     [SerializeField]
     private int First;
     public Animator _AM;
@@ -24,8 +24,8 @@ public class OrangeSoliSpwan : SoilSpwan
         MaxSpeed = CarController._instance.MaxSpeed;
         MaxForce = CarController._instance.MaxForce;
         LandPs = GetComponentInChildren<ParticleSystem>();
-        // Length is the last valid index, not the count; an empty SoilNames makes it -1.
-        Length = SoilNames.Length - 1;
+        // An empty SoilNames makes it -1.
+        LastIndex = SoilNames.Length - 1;
         xdis = transform.position.x - 1;
 		// Replaces anything assigned in the Inspector; prefabs are always looked up by name
 		// through SceneData on the main camera.
@@ -68,9 +68,9 @@ public class OrangeSoliSpwan : SoilSpwan
             // Stopped twice in this block; the second call has no extra effect.
             LidiAd.Stop();
             //停止绘制把制作好的生成到之前绘制的地方上
-            GameObject temp = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-            temp.name = SoilNames[Length];
-            temp.transform.parent = SoilParent;
+            GameObject endSoil = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+            endSoil.name = SoilNames[LastIndex];
+            endSoil.transform.parent = SoilParent;
 
             if (LandPs.isPlaying)
             {
@@ -96,7 +96,7 @@ public class OrangeSoliSpwan : SoilSpwan
     public virtual IEnumerator SpwanSoil()
     {
         bool AddSpeed = true;
-        GameObject gg = null;
+        GameObject soil = null;
         // i starts at 1 because index 0 is reserved for the opening tile.
         int i = 1;
         int j = 0;
@@ -116,10 +116,10 @@ public class OrangeSoliSpwan : SoilSpwan
                         //生成土块
                         if (transform.position.x - xdis >= SpwanDis)
                         {
-                            gg = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                            gg.name = SoilNames[Length];
-                            gg.transform.parent = SoilParent;
-                            xdis = gg.transform.position.x;
+                            soil = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                            soil.name = SoilNames[LastIndex];
+                            soil.transform.parent = SoilParent;
+                            xdis = soil.transform.position.x;
                         }
                     }
                     else
@@ -130,10 +130,10 @@ public class OrangeSoliSpwan : SoilSpwan
                             if (transform.position.x - xdis >= 0f)
                             {
                                 //生成土块
-                                gg = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                                gg.name = SoilNames[Length];
-                                gg.transform.parent = SoilParent;
-                                xdis = gg.transform.position.x;
+                                soil = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                                soil.name = SoilNames[LastIndex];
+                                soil.transform.parent = SoilParent;
+                                xdis = soil.transform.position.x;
                                 j++;
                             }
                         }
@@ -156,10 +156,10 @@ public class OrangeSoliSpwan : SoilSpwan
                         //生成土块
                         if (transform.position.x - xdis >= SpwanDis)
                         {
-                            gg = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                            gg.name = SoilNames[Length];
-                            gg.transform.parent = SoilParent;
-                            xdis = gg.transform.position.x;
+                            soil = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                            soil.name = SoilNames[LastIndex];
+                            soil.transform.parent = SoilParent;
+                            xdis = soil.transform.position.x;
                         }
                     }
                     else
@@ -170,10 +170,10 @@ public class OrangeSoliSpwan : SoilSpwan
                             if (transform.position.x - xdis >= 0f)
                             {
                                 //生成土块
-                                gg = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                                gg.name = SoilNames[Length];
-                                gg.transform.parent = SoilParent;
-                                xdis = gg.transform.position.x;
+                                soil = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                                soil.name = SoilNames[LastIndex];
+                                soil.transform.parent = SoilParent;
+                                xdis = soil.transform.position.x;
                                 j++;
                             }
                         }
@@ -192,9 +192,9 @@ public class OrangeSoliSpwan : SoilSpwan
             {
                 if (transform.position.x > LeftSpwanSpoilXpos)
                 {
-                    if (IsDrag && gg != null)
+                    if (IsDrag && soil != null)
                     {
-                        gg.transform.parent = SoilParent;
+                        soil.transform.parent = SoilParent;
                     }
 
                     // Threshold 0.5 here, compared with 0.05 in the drag branches and 0.1 in
@@ -228,8 +228,8 @@ public class OrangeSoliSpwan : SoilSpwan
                         {
                             if (j < 1)
                             {
-                                go = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                                go.name = SoilNames[Length];
+                                go = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                                go.name = SoilNames[LastIndex];
                                 go.transform.parent = SoilParent;
                                 j++;
                             }
@@ -247,12 +247,12 @@ public class OrangeSoliSpwan : SoilSpwan
                         {
                             LandPs.Play();
                         }
-                        // Cycles through the tiles: with Length 3 and First 1 the order is
+                        // Cycles through the tiles: with LastIndex 3 and First 1 the order is
                         // 1,2,3,1,2,3…; First must be a valid index.
                         go = Instantiate(SoilNamesGm[i], transform.position, Quaternion.identity) as GameObject;
                         go.name = SoilNames[i];
                         i ++;
-                        if (i > Length)
+                        if (i > LastIndex)
                         {
                             i = First;
                         }
@@ -271,8 +271,8 @@ public class OrangeSoliSpwan : SoilSpwan
                     // it drops a closing tile as soon as the tractor is at or left of the edge.
                     if (transform.position.x <= LeftSpwanSpoilXpos)
                     {
-                        go = Instantiate(SoilNamesGm[Length], transform.position, Quaternion.identity) as GameObject;
-                        go.name = SoilNames[Length];
+                        go = Instantiate(SoilNamesGm[LastIndex], transform.position, Quaternion.identity) as GameObject;
+                        go.name = SoilNames[LastIndex];
                         go.transform.parent = SoilParent;
                         IsLandLeftBorder = false;
                     }

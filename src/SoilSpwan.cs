@@ -87,9 +87,9 @@ public class SoilSpwan : MonoBehaviour {
                NowSoilLand.GetComponent<SoilLand>().farming=true;
             }
             _IsOut = true;
-            GameObject go2 = Instantiate(Soil2, transform.position, Quaternion.identity) as GameObject;
-            go2.name = Soil2.name;
-            go2.transform.parent = SoilParent;
+            GameObject endSoil = Instantiate(Soil2, transform.position, Quaternion.identity) as GameObject;
+            endSoil.name = Soil2.name;
+            endSoil.transform.parent = SoilParent;
             if (LandPs.isPlaying) LandPs.Stop();
 
             AnRender.enabled = false;
@@ -156,7 +156,7 @@ public class SoilSpwan : MonoBehaviour {
     public virtual IEnumerator SpwanSoil()
     {
         bool AddSpeed=true;
-        GameObject gg=null;
+        GameObject soil=null;
         int i=0;
         while (true)
         {
@@ -173,10 +173,10 @@ public class SoilSpwan : MonoBehaviour {
                     if (transform.position.x - Xdis >= SpwanDis)
                     {
                         
-                        gg = Instantiate(Soil2, transform.position, Quaternion.identity) as GameObject;
-                        gg.name = Soil2.name;
-                        gg.transform.parent = SoilParent;
-                        Xdis = gg.transform.position.x;
+                        soil = Instantiate(Soil2, transform.position, Quaternion.identity) as GameObject;
+                        soil.name = Soil2.name;
+                        soil.transform.parent = SoilParent;
+                        Xdis = soil.transform.position.x;
                     }
 
                 } else if (CarController._instance.CarBody.velocity.x <= 0.05f)
@@ -185,10 +185,10 @@ public class SoilSpwan : MonoBehaviour {
                     // prevents more until the car is moving again.
                     if (transform.position.x - Xdis >= 0f)
                     {
-                        gg = Instantiate(Soil2, transform.position, Quaternion.identity) as GameObject;
-                        gg.name = Soil2.name;
-                        gg.transform.parent = SoilParent;
-                        Xdis = gg.transform.position.x;
+                        soil = Instantiate(Soil2, transform.position, Quaternion.identity) as GameObject;
+                        soil.name = Soil2.name;
+                        soil.transform.parent = SoilParent;
+                        Xdis = soil.transform.position.x;
                         i++;
                     }
                     transform.GetComponent<SpriteRenderer>().enabled = false;
@@ -204,9 +204,9 @@ public class SoilSpwan : MonoBehaviour {
                     if (LandPs.isPlaying) LandPs.Stop();
                 }
 
-                if (IsDrag && gg != null)
+                if (IsDrag && soil != null)
                 {
-                    gg.transform.parent = SoilParent;
+                    soil.transform.parent = SoilParent;
                 }
         
                 if (CarController._instance.CarBody.velocity.x > 0.5f)
