@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Base of the animals' state machines: AniamActive runs the method of the current state each
+/// Base of the animals' state machines: AnimalActive runs the method of the current state each
 /// fixed step.
 /// </summary>
 public class AnimalAnimationParent : MonoBehaviour {
@@ -12,7 +12,7 @@ public class AnimalAnimationParent : MonoBehaviour {
     /// Time spent in the current state, and how long the state lasts.
     /// </summary>
     protected float timer;
-    protected float TimeSumlate;
+    protected float StateDuration;
 
     /// <summary>
     /// Local x limits of the walk, and the walk speed.
@@ -28,7 +28,7 @@ public class AnimalAnimationParent : MonoBehaviour {
         _am = GetComponent<Animator>();
     }
 
-    protected void AniamActive() {
+    protected void AnimalActive() {
         switch (AmState) {
             case AnimalState.Eat: Eat(); break;
             case AnimalState.DownFoot: DownFoot(); break;

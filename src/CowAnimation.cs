@@ -17,7 +17,7 @@ public class CowAnimation : AnimalAnimationParent
     /// <summary>
     /// 叫声动画计时器
     /// </summary>
-    private float CallTimeSumalute;
+    private float CallTimer;
 
     /// <summary>
     /// 走入玻璃体内计时器
@@ -69,7 +69,7 @@ public class CowAnimation : AnimalAnimationParent
     /// <summary>
     /// 初始位置
     /// </summary>
-    private Vector3 CowStarTs;
+    private Vector3 StartPos;
 
     /// <summary>
     /// Current target while walking to the room: Room first, then RoomFinally once Room is reached
@@ -143,7 +143,7 @@ public class CowAnimation : AnimalAnimationParent
     /// <summary>
     /// 牛叫的声音
     /// </summary>
-    string[] CowClickAdudio = { "cow_moo_1", "cow_moo_2", "cow_moo_3" };
+    string[] CowClickAudio = { "cow_moo_1", "cow_moo_2", "cow_moo_3" };
 
 
 
@@ -151,7 +151,7 @@ public class CowAnimation : AnimalAnimationParent
     /// <summary>
     /// Static, so it is shared by every cow; each Start resets it to false.
     /// </summary>
-    public static bool IsInHoue = false;
+    public static bool IsInHouse = false;
     /// <summary>
     /// 进入灵境的牛列表
     /// </summary>
@@ -168,7 +168,7 @@ public class CowAnimation : AnimalAnimationParent
         // entrance.
         GotempTs = Room.position;
         BacktempTs = Room.position;
-        CowStarTs = transform.position;
+        StartPos = transform.position;
         // Keeps the original sorting order so it can be put back after a room trip.
         RenderNumber = GetComponent<SpriteRenderer>().sortingOrder;
         // Runs after the fields above are read and before StartState, which sets the state the
@@ -177,7 +177,7 @@ public class CowAnimation : AnimalAnimationParent
         //初始化状态
         StartState();
         // Runs for every cow, so a late Start clears a value another cow has set.
-        IsInHoue = false;
+        IsInHouse = false;
         CmTs = FindObjectOfType<CamereaTest>();
     }
 
@@ -187,7 +187,7 @@ public class CowAnimation : AnimalAnimationParent
     void FixedUpdate()
     {
         // The state machine advances in fixed steps, which is why the timers add fixedDeltaTime.
-        AniamActive();
+        AnimalActive();
     }
 
     /// <summary>
@@ -208,19 +208,19 @@ public class CowAnimation : AnimalAnimationParent
             //播放叫的动画
             _am.SetBool("Down", false);
             _am.SetBool("Up", true);
-            CallTimeSumalute += Time.fixedDeltaTime;
+            CallTimer += Time.fixedDeltaTime;
             // Stand-up plays for 2.1 s, then the rest of the call runs to 3.7 s before walking
             // resumes.
-            if (CallTimeSumalute >= 2.1f)
+            if (CallTimer >= 2.1f)
             {
                 _am.SetBool("Up", false);
-                if (CallTimeSumalute >= 3.7f)
+                if (CallTimer >= 3.7f)
                 {
                     _am.SetBool("Call", false);
                     IsCall = false;
-                    CallTimeSumalute = 0;
+                    CallTimer = 0;
                     // Random.Range with ints excludes the top value, so this gives 1 to 5 seconds.
-                    TimeSumlate = Random.Range(1, 6);
+                    StateDuration = Random.Range(1, 6);
                     IsDown = false;
                     AmState = AnimalState.Walk;
                 }
@@ -274,12 +274,12 @@ public class CowAnimation : AnimalAnimationParent
         {
             //进入睡醒状态
             timer += Time.fixedDeltaTime;
-            // A fixed 2.1 s lie-down, then sleep for the TimeSumlate drawn here (2 to 4 s).
+            // A fixed 2.1 s lie-down, then sleep for the StateDuration drawn here (2 to 4 s).
             if (timer >= 2.1f)
             {
                 _am.SetBool("Down", false);
                 IsDown = false;
-                TimeSumlate = Random.Range(2, 5);
+                StateDuration = Random.Range(2, 5);
                 timer = 0;
                 AmState = AnimalState.Sleep;
             }
@@ -299,17 +299,17 @@ public class CowAnimation : AnimalAnimationParent
             //播放叫的动画
             _am.SetBool("Sleep", false);
             _am.SetBool("Up", true);
-            CallTimeSumalute += Time.fixedDeltaTime;
-            if (CallTimeSumalute >= 2.1f)
+            CallTimer += Time.fixedDeltaTime;
+            if (CallTimer >= 2.1f)
             {
                 _am.SetBool("Up", false);
-                if (CallTimeSumalute >= 3.7f)
+                if (CallTimer >= 3.7f)
                 {
                     _am.SetBool("Call", false);
                     IsCall = false;
                     IsDown = false;
-                    CallTimeSumalute = 0;
-                    TimeSumlate = Random.Range(1, 6);
+                    CallTimer = 0;
+                    StateDuration = Random.Range(1, 6);
                     AmState = AnimalState.Walk;
                 }
             }
@@ -352,10 +352,10 @@ public class CowAnimation : AnimalAnimationParent
             //进入睡觉状态
             timer += Time.fixedDeltaTime;
             // Sleeps for the time drawn in DownFoot, then draws 4 to 9 s for the next state.
-            if (timer >= TimeSumlate)
+            if (timer >= StateDuration)
             {
                 _am.SetBool("Sleep", false);
-                TimeSumlate = Random.Range(4, 10);
+                StateDuration = Random.Range(4, 10);
                 timer = 0;
                 AmState = AnimalState.UpFoot;
             }
@@ -375,13 +375,13 @@ public class CowAnimation : AnimalAnimationParent
         if (IsCall && !IsGotoRoom && !IsBackRoom)
         {
 
-            CallTimeSumalute += Time.fixedDeltaTime;
+            CallTimer += Time.fixedDeltaTime;
             // A call while walking lasts 1.6 s and does not halt the walk.
-            if (CallTimeSumalute >= 1.6f)
+            if (CallTimer >= 1.6f)
             {
                 _am.SetBool("Call", false);
                 IsCall = false;
-                CallTimeSumalute = 0;
+                CallTimer = 0;
             }
         }
         else if (IsGotoRoom)
@@ -404,14 +404,14 @@ public class CowAnimation : AnimalAnimationParent
         else
         {
             timer += Time.fixedDeltaTime;
-            // The walk time is a minimum; the cow only stops to eat when SumalteDis finds a glass
+            // The walk time is a minimum; the cow only stops to eat when NearGlass finds a glass
             // in front of it, so it may keep walking long after the timer runs out.
-            if (timer >= TimeSumlate)
+            if (timer >= StateDuration)
             {
-                if (SumalteDis())
+                if (NearGlass())
                 {
                     timer = 0f;
-                    TimeSumlate = Random.Range(4, 9);
+                    StateDuration = Random.Range(4, 9);
                     AmState = AnimalState.Eat;
                 }
             }
@@ -453,14 +453,14 @@ public class CowAnimation : AnimalAnimationParent
         if (IsCall && !IsGotoRoom && !IsBackRoom)
         {
             //播放叫的动画
-            CallTimeSumalute += Time.fixedDeltaTime;
-            if (CallTimeSumalute >= 1.6f)
+            CallTimer += Time.fixedDeltaTime;
+            if (CallTimer >= 1.6f)
             {
                 _am.SetBool("Call", false);
                 _am.SetBool("Eat", false);
                 IsCall = false;
-                CallTimeSumalute = 0;
-                TimeSumlate = Random.Range(1, 6);
+                CallTimer = 0;
+                StateDuration = Random.Range(1, 6);
                 AmState = AnimalState.Walk;
             }
         }
@@ -483,7 +483,7 @@ public class CowAnimation : AnimalAnimationParent
         else
         {
             timer += Time.fixedDeltaTime;
-            if (timer >= TimeSumlate)
+            if (timer >= StateDuration)
             {
                 //进入睡觉或者行走状态
                 timer = 0;
@@ -491,12 +491,12 @@ public class CowAnimation : AnimalAnimationParent
                 int a = Random.Range(0, 2);
                 if (a == 0)
                 {
-                    TimeSumlate = Random.Range(5, 12);
+                    StateDuration = Random.Range(5, 12);
                     AmState = AnimalState.DownFoot;
                 }
                 else
                 {
-                    TimeSumlate = Random.Range(1, 6);
+                    StateDuration = Random.Range(1, 6);
                     AmState = AnimalState.Walk;
                 }
 
@@ -512,13 +512,13 @@ public class CowAnimation : AnimalAnimationParent
         _am.SetBool("Up", true);
         if (IsCall && !IsGotoRoom && !IsBackRoom)
         {
-            CallTimeSumalute += Time.fixedDeltaTime;
-            if (CallTimeSumalute >= 2.1f)
+            CallTimer += Time.fixedDeltaTime;
+            if (CallTimer >= 2.1f)
             {
                 _am.SetBool("Up", false);
                 _am.SetBool("Call", false);
                 IsCall = false;
-                CallTimeSumalute = 0;
+                CallTimer = 0;
                 AmState = AnimalState.Walk;
             }
         }
@@ -542,7 +542,7 @@ public class CowAnimation : AnimalAnimationParent
         else
         {
             timer += Time.fixedDeltaTime;
-            // 2.1 s stand-up; TimeSumlate keeps the value drawn in Sleep for the next walk.
+            // 2.1 s stand-up; StateDuration keeps the value drawn in Sleep for the next walk.
             if (timer >= 2.1f)
             {
                 _am.SetBool("Up", false);
@@ -669,7 +669,7 @@ public class CowAnimation : AnimalAnimationParent
         }
         else
         {
-            BacktempTs = CowStarTs;
+            BacktempTs = StartPos;
         }
         dir = BacktempTs - transform.position;
         // Walk direction on arrival: right if the last step moved right, otherwise left.
@@ -695,7 +695,7 @@ public class CowAnimation : AnimalAnimationParent
                 GetComponent<SpriteRenderer>().sortingOrder = RenderNumber;
                 IsBackRoom = false;
                 timer = 0;
-                TimeSumlate = Random.Range(1, 6);
+                StateDuration = Random.Range(1, 6);
                 dir = dlocal;
                 BacktempTs = Room.position;
                 //状态恢复前置判定
@@ -726,10 +726,10 @@ public class CowAnimation : AnimalAnimationParent
     void OnClick()
     {
         ClickEvent();
-        // Set before CwoBack, so this cow is marked and then sent back by it too if it is still in
+        // Set before CowBack, so this cow is marked and then sent back by it too if it is still in
         // the list from an earlier click.
         IsGotoRoom = true;
-        CwoBack();
+        CowBack();
         if (IsGotoRoom)
         {
             CwAmList.Add(this);
@@ -744,7 +744,7 @@ public class CowAnimation : AnimalAnimationParent
     /// <summary>
     /// 上一只牛回去
     /// </summary>
-    void CwoBack()
+    void CowBack()
     {
 
         // Only one cow is meant to be in the room at a time: every listed cow is turned round and
@@ -770,7 +770,7 @@ public class CowAnimation : AnimalAnimationParent
         // The int overload gives 6, 7 or 8 seconds.
         float t = Random.Range(6, 9);
         yield return new WaitForSeconds(t);
-        CwoBack();
+        CowBack();
         
     }
 
@@ -778,7 +778,7 @@ public class CowAnimation : AnimalAnimationParent
     /// 动画距离比较
     /// </summary>
     /// <returns></returns>
-    bool SumalteDis()
+    bool NearGlass()
     {
         for (int i = 0; i < GlassRenders.Length; i++)
         {
@@ -806,12 +806,12 @@ public class CowAnimation : AnimalAnimationParent
         if (a == 0)
         {
             AmState = AnimalState.DownFoot;
-            TimeSumlate = Random.Range(4, 10);
+            StateDuration = Random.Range(4, 10);
         }
         else
         {
             AmState = AnimalState.Walk;
-            TimeSumlate = Random.Range(1, 6);
+            StateDuration = Random.Range(1, 6);
         }
     }
 
@@ -827,7 +827,7 @@ public class CowAnimation : AnimalAnimationParent
         // progress.
         if (!IsCall)
         {
-            CallTimeSumalute = 0f;
+            CallTimer = 0f;
             _am.SetBool("Call", true);
             IsCall = true;
         }
@@ -865,7 +865,7 @@ public class CowAnimation : AnimalAnimationParent
             Ts.PlayForward();
         }
         // The int range excludes its top, so any of the moo clips can be picked.
-        App.MgrAudio.Play(CowClickAdudio[Random.Range(0, CowClickAdudio.Length)], false, 1f, 1f);
+        App.MgrAudio.Play(CowClickAudio[Random.Range(0, CowClickAudio.Length)], false, 1f, 1f);
         
         DriverAnimation._instance.BeHappy();
     }
@@ -876,7 +876,7 @@ public class CowAnimation : AnimalAnimationParent
     public void CowCAllAudio()
     {
         // Public and not called from here; meant for an animation event or another script.
-        App.MgrAudio.MultPlay(CowClickAdudio[Random.Range(0, CowClickAdudio.Length)], 1, 1);
+        App.MgrAudio.MultPlay(CowClickAudio[Random.Range(0, CowClickAudio.Length)], 1, 1);
 
     }
 }

@@ -98,7 +98,7 @@ public class DeerSmartAnimation : AnimalAnimationParent
         // The base Start must run first so _am is there for the override below.
         base.Start();
         _cameraT = FindObjectOfType<CamereaTest>();
-        TimeSumlate = Random.Range(1, 5);
+        StateDuration = Random.Range(1, 5);
         timer = 0;
         if (IsGrayDeer)
         {
@@ -118,7 +118,7 @@ public class DeerSmartAnimation : AnimalAnimationParent
     /// </summary>
     void FixedUpdate()
     {
-        AniamActive();
+        AnimalActive();
     }
     #region 玻璃杯状态
     /// <summary>
@@ -155,7 +155,7 @@ public class DeerSmartAnimation : AnimalAnimationParent
     /// 动画距离比较
     /// </summary>
     /// <returns></returns>
-    bool SumalteDis()
+    bool NearGlass()
     {
         for (int i = 0; i < GlassRenders.Length; i++)
         {
@@ -180,13 +180,13 @@ public class DeerSmartAnimation : AnimalAnimationParent
         _am.SetBool("Eat", false);
         _am.SetBool("Jump", false);
         timer += Time.fixedDeltaTime;
-        if (timer >= TimeSumlate)
+        if (timer >= StateDuration)
         {
-            if (SumalteDis())
+            if (NearGlass())
             {
                 timer = 0;
                 _am.SetBool("Walk", false);
-                TimeSumlate = Random.Range(3, 8);
+                StateDuration = Random.Range(3, 8);
                 AmState = AnimalState.Eat;
             }
 
@@ -220,7 +220,7 @@ public class DeerSmartAnimation : AnimalAnimationParent
         _am.SetBool("Jump", false);
         timer += Time.fixedDeltaTime;
 
-        if (timer >= TimeSumlate)
+        if (timer >= StateDuration)
         {
             timer = 0;
             _am.SetBool("Eat", false);
@@ -236,7 +236,7 @@ public class DeerSmartAnimation : AnimalAnimationParent
                 transform.localScale = Vector3.one;
                 dir = -Vector2.right;
             }
-            TimeSumlate = Random.Range(1, 5);
+            StateDuration = Random.Range(1, 5);
             AmState = AnimalState.Walk;
         }
     }
@@ -276,8 +276,8 @@ public class DeerSmartAnimation : AnimalAnimationParent
         }
         else
         {
-            // Ends after TimeSumlate, which OnClick sets to 0.8 s.
-            if (JumpSpeedChange() >= TimeSumlate)
+            // Ends after StateDuration, which OnClick sets to 0.8 s.
+            if (JumpSpeedChange() >= StateDuration)
             {
                 timer = 0;
                 _am.SetBool("Jump", false);
@@ -350,7 +350,7 @@ public class DeerSmartAnimation : AnimalAnimationParent
         times++;
         timer = 0;
         // A click jump lasts 0.8 s, checked in the Jump else branch.
-        TimeSumlate = 0.8f;
+        StateDuration = 0.8f;
         AmState = AnimalState.Jump;
         DriverAnimation._instance.BeHappy();
     }

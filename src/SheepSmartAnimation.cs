@@ -16,7 +16,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
     public float distance = 0.1f;
 
-    float CallTimeSumalute;
+    float CallTimer;
 
     float GotoRoomTimer;
 
@@ -34,7 +34,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
     public Transform[] RoomFinally;
 
-    Vector3 CowStarTs;
+    Vector3 StartPos;
 
     public Vector3 GotempTs;
 
@@ -46,7 +46,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
     public bool IsBackRoom;
 
-    public static bool IsInHoue;
+    public static bool IsInHouse;
 
     bool _IsGoingRoom;
 
@@ -69,12 +69,12 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         // before any room has been chosen.
         GotempTs = Room.position;
         BacktempTs = Room.position;
-        CowStarTs = transform.position;
-        // Base Start runs after the spawn point is stored, so CowStarTs is the position before any
+        StartPos = transform.position;
+        // Base Start runs after the spawn point is stored, so StartPos is the position before any
         // movement.
         base.Start();
         StartState();
-        IsInHoue = false;
+        IsInHouse = false;
         if (IsGraySheep) {
             // The gray sheep swaps only the eating clip through an override controller, keeping
             // every other state of the shared controller.
@@ -92,7 +92,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
     private void FixedUpdate() {
 
-        AniamActive();
+        AnimalActive();
     }
 
     #region 状态
@@ -110,16 +110,16 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         if (IsCall) {
             _am.SetBool("Down", false);
             _am.SetBool("Up", true);
-            CallTimeSumalute += Time.fixedDeltaTime;
+            CallTimer += Time.fixedDeltaTime;
             // From 2.1 s of the call the Up flag is cleared; at 3.7 s the whole call ends and the
             // sheep walks again.
-            if (CallTimeSumalute >= 2.1f) {
+            if (CallTimer >= 2.1f) {
                 _am.SetBool("Up", false);
-                if (CallTimeSumalute >= 3.7f) {
+                if (CallTimer >= 3.7f) {
                     _am.SetBool("Call", false);
                     IsCall = false;
-                    CallTimeSumalute = 0;
-                    TimeSumlate = UnityEngine.Random.Range(1, 6);
+                    CallTimer = 0;
+                    StateDuration = UnityEngine.Random.Range(1, 6);
                     IsDown = false;
                     AmState = AnimalState.Walk;
                 }
@@ -151,7 +151,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
             if (timer >= 2.1f) {
                 _am.SetBool("Down", false);
                 IsDown = false;
-                TimeSumlate = UnityEngine.Random.Range(2, 5);
+                StateDuration = UnityEngine.Random.Range(2, 5);
                 timer = 0;
                 AmState = AnimalState.Sleep;
             }
@@ -173,15 +173,15 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         if (IsCall && !IsBackRoom) {
             _am.SetBool("Sleep", false);
             _am.SetBool("Up", true);
-            CallTimeSumalute += Time.fixedDeltaTime;
-            if (CallTimeSumalute >= 2.1f) {
+            CallTimer += Time.fixedDeltaTime;
+            if (CallTimer >= 2.1f) {
                 _am.SetBool("Up", false);
-                if (CallTimeSumalute >= 3.7f) {
+                if (CallTimer >= 3.7f) {
                     _am.SetBool("Call", false);
                     IsCall = false;
                     IsDown = false;
-                    CallTimeSumalute = 0;
-                    TimeSumlate = UnityEngine.Random.Range(1, 6);
+                    CallTimer = 0;
+                    StateDuration = UnityEngine.Random.Range(1, 6);
                     AmState = AnimalState.Walk;
                 }
             }
@@ -205,7 +205,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
             timer += Time.fixedDeltaTime;
             // BackRoomTimer only starts counting after the sleep time has passed, so the 2.1 s
             // stand-up comes after the nap.
-            if (timer >= TimeSumlate) {
+            if (timer >= StateDuration) {
                 _am.SetBool("Sleep", false);
                 _am.SetBool("Up", true);
                 BackRoomTimer += Time.fixedDeltaTime;
@@ -224,9 +224,9 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
             timer += Time.fixedDeltaTime;
 
-            if (timer >= TimeSumlate) {
+            if (timer >= StateDuration) {
                 _am.SetBool("Sleep", false);
-                TimeSumlate = UnityEngine.Random.Range(4, 10);
+                StateDuration = UnityEngine.Random.Range(4, 10);
                 timer = 0;
                 // Clears any stale shed request before standing up.
                 IsGotoRoom = false;
@@ -243,11 +243,11 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
         if (IsCall) {
 
-            CallTimeSumalute += Time.fixedDeltaTime;
-            if (CallTimeSumalute >= 1.6f) {
+            CallTimer += Time.fixedDeltaTime;
+            if (CallTimer >= 1.6f) {
                 _am.SetBool("Call", false);
                 IsCall = false;
-                CallTimeSumalute = 0;
+                CallTimer = 0;
             }
 
 
@@ -263,12 +263,12 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
         } else {
             timer += Time.fixedDeltaTime;
-            if (timer >= TimeSumlate) {
+            if (timer >= StateDuration) {
                 // The walk only turns into eating once the sheep is next to a grass patch facing
-                // the same way, so it may walk past TimeSumlate.
-                if (SumalteDis()) {
+                // the same way, so it may walk past StateDuration.
+                if (NearGlass()) {
                     timer = 0;
-                    TimeSumlate = UnityEngine.Random.Range(4, 9);
+                    StateDuration = UnityEngine.Random.Range(4, 9);
                     AmState = AnimalState.Eat;
                 }
             }
@@ -295,13 +295,13 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         _am.SetBool("Walk", false);
         _am.SetBool("Up", false);
         if (IsCall) {
-            CallTimeSumalute += Time.fixedDeltaTime;
-            if (CallTimeSumalute >= 1.6f) {
+            CallTimer += Time.fixedDeltaTime;
+            if (CallTimer >= 1.6f) {
                 _am.SetBool("Call", false);
                 _am.SetBool("Eat", false);
                 IsCall = false;
-                CallTimeSumalute = 0;
-                TimeSumlate = UnityEngine.Random.Range(1, 6);
+                CallTimer = 0;
+                StateDuration = UnityEngine.Random.Range(1, 6);
                 AmState = AnimalState.Walk;
             }
 
@@ -316,16 +316,16 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
         } else {
             timer += Time.fixedDeltaTime;
-            if (timer >= TimeSumlate) {
+            if (timer >= StateDuration) {
                 timer = 0;
                 // Equal chance of lying down for 5-11 s or walking for 1-5 s; the int Random.Range
                 // upper bound is exclusive.
                 int R = UnityEngine.Random.Range(0, 2);
                 if (R == 0) {
-                    TimeSumlate = UnityEngine.Random.Range(5, 12);
+                    StateDuration = UnityEngine.Random.Range(5, 12);
                     AmState = AnimalState.DownFoot;
                 } else {
-                    TimeSumlate = UnityEngine.Random.Range(1, 6);
+                    StateDuration = UnityEngine.Random.Range(1, 6);
                     AmState = AnimalState.Walk;
                 }
             }
@@ -337,12 +337,12 @@ public class SheepSmartAnimation : AnimalAnimationParent {
 
         _am.SetBool("Up", true);
         if (IsCall) {
-            CallTimeSumalute += Time.fixedDeltaTime;
-            if (CallTimeSumalute >= 2.1f) {
+            CallTimer += Time.fixedDeltaTime;
+            if (CallTimer >= 2.1f) {
                 _am.SetBool("Up", false);
                 _am.SetBool("Call", false);
                 IsCall = false;
-                CallTimeSumalute = 0f;
+                CallTimer = 0f;
                 AmState = AnimalState.Walk;
             }
         } else if (IsGotoRoom && !_IsGoingRoom) {
@@ -449,7 +449,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         if (timer >= 2.1f) {
             _am.SetBool("Down", false);
             IsDown = false;
-            TimeSumlate = UnityEngine.Random.Range(5, 9);
+            StateDuration = UnityEngine.Random.Range(5, 9);
             timer = 0;
             IsBackRoom = true;
             AmState = AnimalState.Sleep;
@@ -471,7 +471,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         if (Room.position.x > transform.position.x) {
             BacktempTs = Room.position;
         } else {
-            BacktempTs = CowStarTs;
+            BacktempTs = StartPos;
         }
         dir = BacktempTs - transform.position;
         Vector3 Dir = Vector3.right;
@@ -491,7 +491,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
                 IsSelectRoom = false;
                 IsBackRoom = false;
                 timer = 0;
-                TimeSumlate = UnityEngine.Random.Range(1, 6);
+                StateDuration = UnityEngine.Random.Range(1, 6);
                 dir = Dir;
                 BacktempTs = Room.position;
                 _IsGoingRoom = false;
@@ -527,7 +527,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
     /// True when a grass patch is closer than AnimationDis and its x scale matches the sheep's,
     /// meaning both face the same way.
     /// </summary>
-    bool SumalteDis() {
+    bool NearGlass() {
 
         for (int i = 0; i < GlassRenders.Length; i++) {
             float dis = Vector2.Distance(transform.position, GlassRenders[i].transform.position);
@@ -546,10 +546,10 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         int R = UnityEngine.Random.Range(0, 2);
         if (R == 0) {
             AmState = AnimalState.DownFoot;
-            TimeSumlate = UnityEngine.Random.Range(4, 10);
+            StateDuration = UnityEngine.Random.Range(4, 10);
         } else {
             AmState = AnimalState.Walk;
-            TimeSumlate = UnityEngine.Random.Range(1, 6);
+            StateDuration = UnityEngine.Random.Range(1, 6);
         }
 
     }
@@ -567,7 +567,7 @@ public class SheepSmartAnimation : AnimalAnimationParent {
         }
 
         if (!IsCall) {
-            CallTimeSumalute = 0f;
+            CallTimer = 0f;
             _am.SetBool("Call", true);
             IsCall = true;
         }
