@@ -25,7 +25,7 @@ public class GOClick : MonoBehaviour {
     }
 
 
-    IEnumerator CarMOve() {
+    IEnumerator CarMove() {
         App.MgrAudio.Play("tractor_loop",true);
         CarController._instance.carstate = CarState.AutoMove;
         while (true) {
@@ -49,7 +49,7 @@ public class GOClick : MonoBehaviour {
         App.MgrAudio.Play("tractor_speed_up");
         Tp.PlayReverse();
         yield return new WaitForSeconds(Tp.duration);
-        StartCoroutine(CarMOve());
+        StartCoroutine(CarMove());
     }
 
 

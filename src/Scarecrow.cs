@@ -7,7 +7,7 @@ public class Scarecrow : MonoBehaviour {
     public float timer = 1f;
     public int GrivatyScal = 50;
     Vector2 Speed;
-    Vector2 Grivaty;
+    Vector2 Gravity;
     bool drop;
     bool fly;
     private void Start() {
@@ -26,24 +26,24 @@ public class Scarecrow : MonoBehaviour {
 
         yield return new WaitForSeconds(1);
         App.MgrAudio.Play("blink-appear-ding");
-        Grivaty = Vector2.zero;
-        float SumlateTiume = 0;
+        Gravity = Vector2.zero;
+        float FlyTime = 0;
         while (true) {
-            SumlateTiume += Time.fixedDeltaTime;
+            FlyTime += Time.fixedDeltaTime;
             // The pull grows with elapsed time and is added as an extra translation each step, so
             // the flight curves upward as it goes.
-            Grivaty.y = GrivatyScal * SumlateTiume;
+            Gravity.y = GrivatyScal * FlyTime;
             transform.Translate(Speed * Time.fixedDeltaTime);
 
             // The fly-away sound plays once, at half the flight time; drop keeps it from
             // repeating.
-            if (SumlateTiume >= 0.5f * timer && !drop) {
+            if (FlyTime >= 0.5f * timer && !drop) {
                 drop = true;
                 App.MgrAudio.Play("whoosh_fly_away");
             }
-            transform.Translate(Grivaty * Time.fixedDeltaTime);
+            transform.Translate(Gravity * Time.fixedDeltaTime);
 
-            if (SumlateTiume >= timer) {
+            if (FlyTime >= timer) {
                 break;
             }
             yield return new WaitForFixedUpdate();

@@ -107,7 +107,7 @@ public class SelectSeed : MonoBehaviour
         _Ta.GetComponent<TweenAlpha>().ResetToBeginning();
 
 
-        WitchToolBeSelect();
+        WhichToolBeSelect();
         ColorBeSeed();
     }
 
@@ -144,7 +144,7 @@ public class SelectSeed : MonoBehaviour
     }
 
 
-    private void WitchToolBeSelect()//哪个小车选中开启对应的协程
+    private void WhichToolBeSelect()//哪个小车选中开启对应的协程
     {
 
         // Expects exactly one "Grow" tagged car; FindGameObjectWithTag returns null when none

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 /// </summary>
 public class SoilLand : MonoBehaviour
 {
-    private int _ToolNumbe;
+    private int _ToolNumber;
 
     private string[] _ToolsNames = { "Coin", "Key", "Ring", "Screw", "Screwdriver", "Trowel", "Wood" };
     public List<Transform> ToolTs;
@@ -24,7 +24,7 @@ public class SoilLand : MonoBehaviour
     void Start()
     {
         // The int overload of Random.Range excludes its maximum, so this gives 1 or 2 tools.
-        _ToolNumbe = Random.Range(1, 3);
+        _ToolNumber = Random.Range(1, 3);
 
         data = Camera.main.GetComponent<SceneData>();
         if(App.MgrData.landState == LandState.Waste)
@@ -41,11 +41,11 @@ public class SoilLand : MonoBehaviour
         GameObject toolparent = new GameObject();
         toolparent.transform.position = Vector3.zero;
         toolparent.name = "TooParent";
-        for (int i = 0; i < _ToolNumbe; i++)
+        for (int i = 0; i < _ToolNumber; i++)
         {
             // Any index of _ToolsNames.
             int j = Random.Range(0, _ToolsNames.Length);
-			// SaveRandomIndex must already hold _ToolNumbe distinct indices, which RandomPos
+			// SaveRandomIndex must already hold _ToolNumber distinct indices, which RandomPos
 			// ensures.
 			GameObject temp = Instantiate(data.GetUnderTool(_ToolsNames[j]), ToolTs[SaveRandomIndex[i]].position, Quaternion.identity) as GameObject;
             temp.transform.parent = toolparent.transform;
@@ -59,14 +59,14 @@ public class SoilLand : MonoBehaviour
             {
                 yield break;
             }
-            // Draws until _ToolNumbe distinct slots are found, one draw per physics step; if
-            // ToolTs has fewer slots than _ToolNumbe, this never ends.
+            // Draws until _ToolNumber distinct slots are found, one draw per physics step; if
+            // ToolTs has fewer slots than _ToolNumber, this never ends.
             int j = Random.Range(0, ToolTs.Count);
             if(!SaveRandomIndex.Contains(j))
             {
                 SaveRandomIndex.Add(j);
             }
-            if(SaveRandomIndex.Count== _ToolNumbe)
+            if(SaveRandomIndex.Count== _ToolNumber)
             {
                 SpwanToolTs();
                 break;

@@ -204,7 +204,7 @@ public class SoilParentPosRecord : MonoBehaviour {
     /// Seeded prefabs need an exact name match, so a prefab renamed to "X (1)" would no longer be
     /// found.
     /// </summary>
-    void LoadPasticeLandByPrefab()
+    void LoadPesticideLandByPrefab()
     {
         if (SceneNumber == "1")
         {
@@ -336,7 +336,7 @@ public class SoilParentPosRecord : MonoBehaviour {
                 LoadSoilByPrefab();
                 break;
             case LandState.Pesticide:
-                LoadPasticeLandByPrefab();
+                LoadPesticideLandByPrefab();
                 LoadSoilByPrefab();
                 Instantiate(Starts);
                 break;

@@ -13,13 +13,13 @@ public class TitleCar : MonoBehaviour {
     /// Start reads only two radii, and AutoMove indexes them by wheel, so Wheels needs exactly two
     /// entries with a CircleCollider2D.
     /// </summary>
-    private float[] WheelsRadiu = new float[2];
+    private float[] WheelsRadius = new float[2];
 
     void Start()
     {
-        for (int i = 0; i < WheelsRadiu.Length; i++)
+        for (int i = 0; i < WheelsRadius.Length; i++)
         {
-            WheelsRadiu[i] = Wheels[i].GetComponent<CircleCollider2D>().radius;
+            WheelsRadius[i] = Wheels[i].GetComponent<CircleCollider2D>().radius;
         }
     }
 
@@ -43,7 +43,7 @@ public class TitleCar : MonoBehaviour {
             Wheels[i].angularDrag = 20f;
 
             // Negative torque spins the wheel clockwise, which rolls the car to the right.
-            Wheels[i].AddTorque(-WheelForce / WheelsRadiu[i] * 10f);
+            Wheels[i].AddTorque(-WheelForce / WheelsRadius[i] * 10f);
         }
     }
 }

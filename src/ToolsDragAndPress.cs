@@ -246,7 +246,7 @@ public class ToolsDragAndPress : MonoBehaviour {
     }
 
 
-    void ToolSGrivacityBeZero(bool UseGravity = true) {
+    void ToolsGravityBeZero(bool UseGravity = true) {
         if (UseGravity) {
             Rigidbody2D[] Rb2ds = GetComponentsInChildren<Rigidbody2D>();
 

@@ -8,7 +8,7 @@ public class ToolsShow : MonoBehaviour {
     public GameObject[] FireShows;
 
     GameObject go;
-    int i;
+    int gravityCalls;
 
     /// <summary>
     /// Only the tool whose name matches stays active and is remembered; with no match, as with
@@ -29,8 +29,8 @@ public class ToolsShow : MonoBehaviour {
 
     public void ToolGravityScalIsBezer0(bool yes = true) {
         // The counter grows on every call, so the first two calls never change gravity.
-        i++;
-        if (go == null || i < 3) {
+        gravityCalls++;
+        if (go == null || gravityCalls < 3) {
             return;
         }
         // True zeroes gravity on the shown tool's bodies; false restores it to 1.

@@ -76,9 +76,9 @@ public class UnderLandTool : MonoBehaviour {
         ToolTs.enabled = false;
         dTime = 0;
 
-        // The tool is parented to the bag before flying; _TooLBagTs is only set once the tool has
+        // The tool is parented to the bag before flying; _ToolBagTs is only set once the tool has
         // dropped, so a click before that throws.
-        transform.parent = _TooLBagTs;
+        transform.parent = _ToolBagTs;
 
         speed = new Vector3((TargerPos.x - transform.position.x) / time, (TargerPos.y - transform.position.y) / time - 0.5f * g * time);
 
@@ -123,7 +123,7 @@ public class UnderLandTool : MonoBehaviour {
         {
             DriverAnimation._instance.BeScare();
 
-            _TooLBagTs = GameObject.Find("ToolsBag").transform;
+            _ToolBagTs = GameObject.Find("ToolsBag").transform;
           
           
             StartCoroutine(ToolMoveToGround(Target1Pos));
@@ -142,7 +142,7 @@ public class UnderLandTool : MonoBehaviour {
         {
             DriverAnimation._instance.BeScare();
 
-            _TooLBagTs = GameObject.Find("ToolsBag").transform;
+            _ToolBagTs = GameObject.Find("ToolsBag").transform;
 
             StartCoroutine(ToolMoveToGround(Target1Pos));
 
@@ -151,7 +151,7 @@ public class UnderLandTool : MonoBehaviour {
         }
     }
 
-    Transform _TooLBagTs;
+    Transform _ToolBagTs;
     bool _IsClick;
     void OnClick()
     {
@@ -163,6 +163,6 @@ public class UnderLandTool : MonoBehaviour {
 
         App.MgrTool.TweenShake(gameObject, 0);
 
-        StartCoroutine(ToolMoveToCar(_TooLBagTs.position));
+        StartCoroutine(ToolMoveToCar(_ToolBagTs.position));
     }
 }
